@@ -1,0 +1,160 @@
+using UnityEngine;
+
+/// <summary>
+/// Continue button of the settings menu; also draws the 70% opaque backdrop over the whole screen.
+/// </summary>
+[System.Serializable]
+public class button_setting_continue_s : MonoBehaviour{
+ 
+public Texture2D button_image;
+[HideInInspector]  public float touch_x;
+[HideInInspector]  public float touch_y;
+[HideInInspector] public float width;
+[HideInInspector] public float height;
+[HideInInspector] public float mask_width;
+[HideInInspector] public float mask_height;
+[HideInInspector] public float x;
+[HideInInspector] public float y;
+[HideInInspector]  public float mask_x;
+[HideInInspector] public float mask_y;
+ 
+private float scale=1;
+private float test_x;
+private float test_y;
+private float test_width;
+private float test_height;
+private int time;
+private int i;
+private float mouse_x;
+private float mouse_y;
+private int activate=0;
+ 
+	public Texture2D back;
+ 
+public void Start () {
+	
+x = Screen.width*0.3680004f;
+y = Screen.height*0.1218f;
+width = Screen.width*0.2820002f;
+height = Screen.height*0.17f;
+ 
+  mask_width = width;
+  mask_height = height;
+  mask_x = x;
+  mask_y = y;
+ 
+  if (mask_width != width)
+  {
+   float massa1 = mask_width-width;
+   mask_x = mask_x - (massa1/2);
+  }
+  if (mask_height != height)
+  {
+   float massa2 = mask_height-height;
+   mask_y = mask_y - (massa2/2);
+  }
+	
+}
+
+public void FixedUpdate (){
+
+}
+ 
+public void Update () {
+
+	x = Screen.width*0.3680004f;
+	y = Screen.height*0.1218f;
+	width = Screen.width*0.2820002f;
+	height = Screen.height*0.17f;
+	 
+	  if(time<5)
+	  {
+	  time = time + 1;
+	  }
+	  
+	  if(time == 5)
+	  {
+	  
+	  mouse_x = Input.mousePosition.x;
+	  mouse_y = Screen.height-Input.mousePosition.y;
+	  
+	    if(Input.touchCount>0)
+	    {
+	    if(Input.GetTouch(0).phase == TouchPhase.Began){activate = 1;}
+		}
+		else
+		{scale = 1;}
+		
+		if(activate == 1)
+		{
+		i=0;
+			while(i<Input.touchCount)
+			{
+			
+			touch_x = Input.GetTouch(i).position.x;
+			touch_y = Screen.height-Input.GetTouch(i).position.y;
+			
+			if(touch_x > mask_x)
+			{if(touch_x < mask_x+mask_width)
+			{if(touch_y > mask_y)
+			{if(touch_y < mask_y+mask_height)
+			{//ACTIVE///////////////////////////
+			
+			scale = 1.1f;
+			print("pressed");
+	
+		if(Input.GetTouch(i).phase == TouchPhase.Began)
+		{press();}
+			}}}}
+		
+		i++;
+		}
+		}
+	
+  if(Screen.height-Input.mousePosition.y > y)
+  {if(Screen.height-Input.mousePosition.y < y+height)
+   {if(Input.mousePosition.x > x)
+   {if(Input.mousePosition.x < x+width)
+    {scale = 1.05f;
+		if(Input.GetMouseButton(0))
+		{scale = 1.1f;}
+		
+		if(Input.GetMouseButtonDown(0))
+		{press();}
+	
+	return;}}}}
+  scale=1;
+	  
+	  }
+	
+}
+ 
+public void OnGUI(){
+	// Backdrop is drawn before the scale call so only the button grows on hover.
+	GUI.color = new Color(1, 1, 1, 0.7f);
+	GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), back);
+	
+	GUI.color = new Color(1, 1, 1, 1);
+  GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(x + (width/2), y + (height/2)));
+
+ 
+ GUI.DrawTexture(new Rect(x,y, width, height), button_image);
+   
+}
+ 
+public void press(){
+	
+	// On the menu scene only the settings menu closes; in a level the game also unpauses.
+	if(Application.loadedLevelName == "menu_base")
+	{
+	Destroy(GameObject.Find("setting_set(Clone)"));
+	}
+	else{
+	Destroy(GameObject.Find("setting_set(Clone)"));
+	// Throws if no button_pause object exists, and then timeScale stays paused.
+	GameObject.Find("button_pause").SendMessage("no_pause");
+	Time.timeScale = 1;
+	}
+}
+ 
+}
