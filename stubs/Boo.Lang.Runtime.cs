@@ -1,0 +1,10 @@
+// Stand-in for the script runtime's helper library Boo.Lang.Runtime: only the calls the scripts make.
+namespace Boo.Lang.Runtime
+{
+    public static class RuntimeServices
+    {
+        public static string op_Addition(string left, string right) => left + right;
+
+        public static bool EqualityOperator(object left, object right) => Equals(left, right);
+    }
+}
