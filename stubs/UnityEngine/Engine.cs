@@ -64,10 +64,10 @@ namespace UnityEngine
             if (Time.timeScale > 0) CallAll("FixedUpdate");
             CallAll("Update");
             drawing = new List<Draw>();
-            GUI.color = new Color(1, 1, 1, 1);
             foreach (MonoBehaviour behaviour in Started())
             {
                 GUI.depth = 0;
+                GUI.color = new Color(1, 1, 1, 1);
                 GUI.matrix = Matrix4x4.identity;
                 Call(behaviour, "OnGUI");
             }
