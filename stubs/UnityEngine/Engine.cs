@@ -102,11 +102,13 @@ namespace UnityEngine
 
         internal static void Draw(string texture, string text, Rect rect)
         {
+            // A mirrored rect (negative scale) is shown as the area it covers.
             Matrix4x4 m = GUI.matrix;
+            float x = rect.x * m.m00 + m.m03, width = rect.width * m.m00;
             drawing.Add(new Draw
             {
                 depth = GUI.depth, texture = texture, text = text, alpha = GUI.color.a,
-                rect = new Rect(rect.x * m.m00 + m.m03, rect.y * m.m11 + m.m13, rect.width * m.m00, rect.height * m.m11)
+                rect = new Rect(Math.Min(x, x + width), rect.y * m.m11 + m.m13, Math.Abs(width), rect.height * m.m11)
             });
         }
 
