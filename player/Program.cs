@@ -10,9 +10,9 @@ public static class Program
     public static int Main(string[] args)
     {
         int user = Array.IndexOf(args, "--user");
-        string scene = args.Where((arg, i) => arg != "--user" && i != user + 1 || user < 0).FirstOrDefault() ?? "splash";
+        string scene = args.Where((arg, i) => user < 0 || i != user && i != user + 1).FirstOrDefault() ?? "splash";
         PlayerPrefs.Open("playerprefs.txt");
-        Start(scene, user >= 0 ? args[user + 1] : "player");
+        Start(scene, user < 0 ? "player" : args[user + 1]);
         while (!Engine.quit)
         {
             Console.Write("> ");
