@@ -35,9 +35,9 @@ public class button_ball_start_s : UnityEngine.MonoBehaviour
     }
     public virtual void Start()
     {
-        // Centred in the lower half of the screen.
+        // Centred, above the pause menu button, which stays after a continue.
         this.x = UnityEngine.Screen.width * 0.35F;
-        this.y = UnityEngine.Screen.height * 0.55F;
+        this.y = UnityEngine.Screen.height * 0.35F;
         this.width = UnityEngine.Screen.width * 0.3F;
         this.height = UnityEngine.Screen.height * 0.2F;
         this.mask_width = this.width;
@@ -48,7 +48,7 @@ public class button_ball_start_s : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         this.x = UnityEngine.Screen.width * 0.35F;
-        this.y = UnityEngine.Screen.height * 0.55F;
+        this.y = UnityEngine.Screen.height * 0.35F;
         this.width = UnityEngine.Screen.width * 0.3F;
         this.height = UnityEngine.Screen.height * 0.2F;
         // A five-frame delay after spawning, as on the other buttons.

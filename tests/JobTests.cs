@@ -401,6 +401,8 @@ public class JobTests : Play
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(0, Drawn("button_pause.black"));
         Assert.Null(Find("setting_set(Clone)"));
+        Assert.True(Launch().speed >= 0.06f);
+        Assert.Equal("scene0", Scene);
         Do("key p", "run 6");
         ClickOn("button_menu(Clone)");
         Assert.Equal("level_select", Scene);
