@@ -106,6 +106,10 @@ public void Update () {
 	width = Screen.width * 0.1019999f;
 	height = Screen.height * 0.184f;
 	x = Screen.width-width;
+	mask_x = x;
+	mask_y = y;
+	mask_width = width;
+	mask_height = height;
 	 
 	  // Input is ignored for the first five frames so a click or touch that loaded the scene does
 	  // not press the button.
@@ -163,7 +167,7 @@ public void Update () {
 		if(Input.GetMouseButton(0))
 		{scale = 1.1f;}
 		
-		if(Input.GetMouseButtonDown(0))
+		if(Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 		{press();}
 	
 	return;}}}}

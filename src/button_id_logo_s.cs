@@ -66,12 +66,16 @@ if(step>30){if(alpha < 1)
  
 public void Update () {
 	
-	// Position and size are recomputed every frame so the button follows resolution changes; the
-	// touch mask keeps its Start values.
+	// Position, size and touch mask are recomputed every frame so the button follows resolution
+	// changes.
 	x = Screen.width*0.781997f;
 	y = Screen.height*0.825f;
 	width = Screen.width*0.198f;
 	height = Screen.height*0.152f;
+	mask_x = x;
+	mask_y = y;
+	mask_width = width;
+	mask_height = height;
 	 
 	  if(time<5)
 	  {
@@ -130,7 +134,7 @@ public void Update () {
 		if(Input.GetMouseButton(0))
 		{scale = 1.1f;}
 		
-		if(Input.GetMouseButtonDown(0))
+		if(Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 		{press();}
 	
 	// Returning while hovered keeps the enlarged scale; leaving the rect resets it to 1.

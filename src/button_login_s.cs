@@ -84,6 +84,10 @@ public void Update () {
 	y = Screen.height*0.5280003f;
 	width = Screen.width*0.2060001f;
 	height = Screen.height*0.1379999f;
+	mask_x = x;
+	mask_y = y;
+	mask_width = width;
+	mask_height = height;
 	 
 	 // Once logged in the button no longer reacts, so it cannot trigger a second login request.
 	 if(login == 0)
@@ -141,7 +145,7 @@ public void Update () {
 		if(Input.GetMouseButton(0))
 		{scale = 1.1f;}
 		
-		if(Input.GetMouseButtonDown(0))
+		if(Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 		{press();}
 	
 	return;}}}}

@@ -101,6 +101,10 @@ public class button_pause_s : UnityEngine.MonoBehaviour
         this.y = UnityEngine.Screen.height * 0F;
         this.width = UnityEngine.Screen.width * 0.1099999F;
         this.height = UnityEngine.Screen.height * 0.184F;
+        this.mask_x = this.x;
+        this.mask_y = this.y;
+        this.mask_width = this.width;
+        this.mask_height = this.height;
         // Input is only read while unpaused and not fading out. This keeps a second press from
         // spawning a second pair of buttons.
         if (UnityEngine.Time.timeScale == 1 && this.del_time == 0)
@@ -161,7 +165,9 @@ public class button_pause_s : UnityEngine.MonoBehaviour
                                 {
                                     this.scale = 1.1F;
                                 }
-                                if (UnityEngine.Input.GetMouseButtonDown(0))
+                                // A touch device also reports a tap as a mouse press, which the
+                                // touch loop above has already taken.
+                                if (UnityEngine.Input.GetMouseButtonDown(0) && UnityEngine.Input.touchCount == 0)
                                 {
                                     this.press();
                                 }

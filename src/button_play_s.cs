@@ -139,7 +139,9 @@ public class button_play_s : UnityEngine.MonoBehaviour
                 {
                     this.scale = 1.1F;
                 }
-                if (UnityEngine.Input.GetMouseButtonDown(0))
+                // A touch is also reported as a mouse press when it begins; the touch loop above
+                // takes it, so a swipe does not launch.
+                if (UnityEngine.Input.GetMouseButtonDown(0) && UnityEngine.Input.touchCount == 0)
                 {
                     this.press();
                 }

@@ -64,6 +64,10 @@ public void Update () {
 	y = Screen.height*0.4720006f;
 	width = Screen.width*0.2820002f;
 	height = Screen.height*0.164f;
+	mask_x = x;
+	mask_y = y;
+	mask_width = width;
+	mask_height = height;
 	 
 	  if(time<5)
 	  {
@@ -117,7 +121,7 @@ public void Update () {
 		if(Input.GetMouseButton(0))
 		{scale = 1.1f;}
 		
-		if(Input.GetMouseButtonDown(0))
+		if(Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 		{press();}
 	
 	return;}}}}

@@ -68,6 +68,10 @@ public class button_setting_music_s : MonoBehaviour {
 		y = Screen.height * 0.29920033f;
 		width = Screen.width * 0.2840002f;
 		height = Screen.height * 0.168f;
+		mask_x = x;
+		mask_y = y;
+		mask_width = width;
+		mask_height = height;
 		// Input is ignored for the first five frames. time stops counting at 5, so the checks
 		// below run on every later frame.
 		if (time < 5)
@@ -111,7 +115,7 @@ public class button_setting_music_s : MonoBehaviour {
 							scale = 1.05f;
 							if (Input.GetMouseButton (0))
 								scale = 1.1f;
-							if (Input.GetMouseButtonDown (0)) {
+							if (Input.GetMouseButtonDown (0) && Input.touchCount == 0) {
 								press ();
 							}
 							// Returning here keeps the hover scale. Without it, the reset below

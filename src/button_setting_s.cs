@@ -44,7 +44,7 @@ public class button_setting_s : MonoBehaviour {
 	private int step;
 
 	public void Start () {
-		x = Screen.width * 0.4580006f;
+		x = Screen.width / 2 - Screen.width * 0.1019999f / 2;
 		y = Screen.height * 0.8159966f;
 		width = Screen.width * 0.1019999f;
 		height = Screen.height * 0.18f;
@@ -68,6 +68,10 @@ public class button_setting_s : MonoBehaviour {
 		// Centres the button horizontally. On a 1000 px wide screen, width is about 102, so x is
 		// 500 - 51 = 449.
 		x = Screen.width / 2 - width / 2;
+		mask_x = x;
+		mask_y = y;
+		mask_width = width;
+		mask_height = height;
 		step++;
 		// The fade waits 30 physics steps, then adds 0.02 per step, so it reaches full opacity
 		// about 50 steps later.
@@ -112,7 +116,7 @@ public class button_setting_s : MonoBehaviour {
 							scale = 1.05f;
 							if (Input.GetMouseButton (0))
 								scale = 1.1f;
-							if (Input.GetMouseButtonDown (0)) {
+							if (Input.GetMouseButtonDown (0) && Input.touchCount == 0) {
 								press ();
 							}
 							return;

@@ -98,6 +98,10 @@ public class button_submit_s : MonoBehaviour
          x = (Screen.width/2 -width/2);
         x += width/2;
         x += width*0.05f/2;
+        mask_x = x;
+        mask_y = y;
+        mask_width = width;
+        mask_height = height;
         
         // After was_submit, the leaderboard opens once wait_board reaches wait_time fixed steps
         // counted from that call.

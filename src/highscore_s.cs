@@ -60,12 +60,16 @@ public class highscore_s : MonoBehaviour {
 		}
 	}
 	public void Update () {
-		// Position and size are recomputed every frame so the button follows screen size changes.
-		// The touch mask keeps the values set in Start.
+		// Position, size and touch mask are recomputed every frame so the button follows screen
+		// size changes.
 		x = Screen.width * 0.7799971f;
 		y = Screen.height * 0.6779984f;
 		width = Screen.width * 0.208f;
 		height = Screen.height * 0.1359999f;
+		mask_x = x;
+		mask_y = y;
+		mask_width = width;
+		mask_height = height;
 		if (time < 5)
 			time++;
 		if (time == 5) {
@@ -107,7 +111,7 @@ public class highscore_s : MonoBehaviour {
 							scale = 1.05f;
 							if (Input.GetMouseButton (0))
 								scale = 1.1f;
-							if (Input.GetMouseButtonDown (0)) {
+							if (Input.GetMouseButtonDown (0) && Input.touchCount == 0) {
 								press ();
 							}
 							// Returning keeps the hover scale of 1.05, or 1.1 while the mouse

@@ -70,6 +70,10 @@ public class y8_logo_s : MonoBehaviour {
 		y = Screen.height * 0.7759971f;
 		width = Screen.width * 0.182f;
 		height = Screen.height * 0.196f;
+		mask_x = x;
+		mask_y = y;
+		mask_width = width;
+		mask_height = height;
 		if (time < 5)
 			time++;
 		if (time == 5) {
@@ -113,7 +117,7 @@ public class y8_logo_s : MonoBehaviour {
 							scale = 1.05f;
 							if (Input.GetMouseButton (0))
 								scale = 1.1f;
-							if (Input.GetMouseButtonDown (0)) {
+							if (Input.GetMouseButtonDown (0) && Input.touchCount == 0) {
 								press ();
 							}
 							return;

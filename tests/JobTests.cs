@@ -41,6 +41,8 @@ public class JobTests : Play
         Do("run 6");
         ClickOn("setting_continue");
         Assert.Empty(GameObject.FindGameObjectsWithTag("tag_setting"));
+        TapOn("button_setting");
+        Assert.Single(GameObject.FindGameObjectsWithTag("tag_setting"));
     }
 
     [Fact]
@@ -63,6 +65,8 @@ public class JobTests : Play
         Assert.Equal("1", PlayerPrefs.GetString("music"));
         Assert.True(Get<AudioSource>("controller").isPlaying);
         Assert.Equal(1f, Field(Get<controller_s>("controller"), "mus_enabled"));
+        TapOn("setting_music");
+        Assert.Equal("0", PlayerPrefs.GetString("music"));
     }
 
     [Fact]
@@ -76,6 +80,9 @@ public class JobTests : Play
         Do("run 1");
         ClickOn("button_fullscreen2");
         Assert.Equal((900, 500, false), (Screen.width, Screen.height, Screen.fullScreen));
+        Do("run 1");
+        TapOn("button_fullscreen2");
+        Assert.True(Screen.fullScreen);
 
         Start("scene0");
         Do("run 6", "key p", "run 6");
@@ -83,6 +90,9 @@ public class JobTests : Play
         Assert.False(Screen.fullScreen);
         ClickOn("setting_fullscreen");
         Assert.True(Screen.fullScreen);
+        Do("run 1");
+        TapOn("setting_fullscreen");
+        Assert.False(Screen.fullScreen);
     }
 
     [Fact]
@@ -122,6 +132,9 @@ public class JobTests : Play
         Do("run 6");
         ClickOn("highscore");
         Assert.True(Printed("leaderboard:"));
+        Engine.log.Clear();
+        TapOn("highscore");
+        Assert.Single(Engine.log, line => line == "leaderboard:");
         Start("level_select");
         Engine.log.Clear();
         Do("run 6");
@@ -197,8 +210,12 @@ public class JobTests : Play
         Do("run 1");
         ClickOn("arrow_left");
         Assert.Equal(0, cards.current_mission);
+        // A touch device also reports the touch as a mouse press, here on the card.
+        Do("mouse 600 300");
+        Engine.mouseDown = true;
         Do("touch 600 300 began", "touch 500 300 moved");
         Assert.Equal(1, cards.current_mission);
+        Assert.Equal("level_select", Scene);
         cards.current_mission = 20;
         Do("run 1");
         Assert.Equal(0, Drawn("arrow_right.button_image"));
@@ -407,6 +424,9 @@ public class JobTests : Play
         ClickOn("button_menu(Clone)");
         Assert.Equal("level_select", Scene);
         Assert.Equal(1, Time.timeScale);
+        Serve();
+        TapOn("button_pause");
+        Assert.Single(Engine.objects, o => o.name == "button_menu(Clone)");
     }
 
     [Fact]

@@ -59,12 +59,22 @@ public abstract class Play : IDisposable
     protected static bool Printed(string line) => Engine.log.Contains(line);
 
     // Clicks the middle of a button's rect, as a user would.
-    protected static void ClickOn(string name)
+    protected static void ClickOn(string name) => Do($"click {Middle(name)}");
+
+    // Taps the middle of a button on a touch device, which also reports the tap as a mouse press.
+    protected static void TapOn(string name)
+    {
+        string middle = Middle(name);
+        Engine.mouseDown = true;
+        Do($"mouse {middle}", $"touch {middle} began");
+    }
+
+    static string Middle(string name)
     {
         Component button = Find(name).GetComponentsInChildren(typeof(MonoBehaviour)).First(b => b.GetType().GetField("x") != null);
         float x = (float)Field(button, "x") + (float)Field(button, "width") / 2;
         float y = (float)Field(button, "y") + (float)Field(button, "height") / 2;
-        Do(FormattableString.Invariant($"click {x} {y}"));
+        return FormattableString.Invariant($"{x} {y}");
     }
 
     // A level after its first serve: the paddle under the mouse at the field's centre, the ball
