@@ -37,8 +37,9 @@ public class block_gem_s : MonoBehaviour
             // For example hp 3 hit once leaves 2 and shows texture[1].
             glass.GetComponent<Renderer>().material.mainTexture = texture[hp - 1];
         }
-        else
+        else if (hp + value > 0)
         {
+            // Only the hit that breaks the gem spawns the break sound and effect.
             if (mus_enabled == 1) GameObject.Destroy(GameObject.Instantiate(sound_gem_break, Vector3.zero, Quaternion.Euler(0, 0, 0)), 1);
             GameObject.Instantiate(gem_ef2, transform.position + new Vector3(0, 0, -0.5f), Quaternion.Euler(0, 0, 0));
         }

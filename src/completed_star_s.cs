@@ -34,16 +34,16 @@ public class completed_star_s : UnityEngine.MonoBehaviour
     {
         // Sound plays only when the stored "music" string parses to exactly 1.
         this.mus_enabled = UnityScript.Lang.UnityBuiltins.parseFloat(UnityEngine.PlayerPrefs.GetString("music"));
+        // The size is a fifth of the screen width and 1/3.5 of the height.
+        this.width = UnityEngine.Screen.width / 5;
+        this.height = UnityEngine.Screen.height / 3.5F;
         this.star1_x = -this.width;
         this.star1_y = UnityEngine.Screen.height + this.height;
         this.star2_x = UnityEngine.Screen.width / 2 - this.width / 2;
         this.star2_y = UnityEngine.Screen.height + this.height;
         this.star3_x = UnityEngine.Screen.width + this.width;
         this.star3_y = UnityEngine.Screen.height + this.height;
-        // The size is a fifth of the screen width and 1/3.5 of the height. All targets start at
-        // the screen centre.
-        this.width = UnityEngine.Screen.width / 5;
-        this.height = UnityEngine.Screen.height / 3.5F;
+        // All targets start at the screen centre.
         this.star_target_x = UnityEngine.Screen.width / 2 - this.width / 2;
         this.star_target_y = UnityEngine.Screen.height / 2 - this.height / 2;
         this.star1_target_x = UnityEngine.Screen.width / 2 - this.width / 2;
@@ -61,7 +61,7 @@ public class completed_star_s : UnityEngine.MonoBehaviour
         if (this.step2 > 100)
         {
             this.step = this.step + 1;
-            if (this.step == 10 && this.mus_enabled == 1)
+            if (this.step == 10 && this.star_count > 0 && this.mus_enabled == 1)
             {
                 UnityEngine.Object.Instantiate(this.sound_star, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
             }

@@ -99,8 +99,8 @@ public class controller_s : UnityEngine.MonoBehaviour
 		// ball.
 		this.life--;
 		// Ceil(value * 5) - 1 gives indices 0 to 4, so at least five clips are needed. A value of
-		// 0.5 gives ceil(2.5) - 1 = 2.
-		this.GetComponent<UnityEngine.AudioSource>().clip = this.mus[((int)(UnityEngine.Mathf.Ceil((float)UnityEngine.Random.value * 5) - 1))];
+		// 0.5 gives ceil(2.5) - 1 = 2; a value of 0 also gives 0.
+		this.GetComponent<UnityEngine.AudioSource>().clip = this.mus[((int)(UnityEngine.Mathf.Max(UnityEngine.Mathf.Ceil((float)UnityEngine.Random.value * 5), 1) - 1))];
 		UnityEngine.Object.Instantiate(this.fullscreen_button, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
 		this.obj_empty = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.empty_obj, this.empty_obj.transform.position, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
 	}
@@ -133,7 +133,7 @@ public class controller_s : UnityEngine.MonoBehaviour
 			if (this.mus_rel == 30) {
 				this.mus_rel = 0;
 				if (!this.GetComponent<UnityEngine.AudioSource>().isPlaying) {
-					this.GetComponent<UnityEngine.AudioSource>().clip = this.mus[((int)(UnityEngine.Mathf.Ceil((float)UnityEngine.Random.value * 5) - 1))];
+					this.GetComponent<UnityEngine.AudioSource>().clip = this.mus[((int)(UnityEngine.Mathf.Max(UnityEngine.Mathf.Ceil((float)UnityEngine.Random.value * 5), 1) - 1))];
 					this.GetComponent<UnityEngine.AudioSource>().Play();
 				}
 			}

@@ -259,7 +259,7 @@ public class level_selecter_s : MonoBehaviour
 				}
 			}
 		}
-		else
+		else if (this.drawed_x > this.start_x)
 		{
 			this.drawed_x -= 25.3f;
 			if (this.drawed_x < this.start_x)

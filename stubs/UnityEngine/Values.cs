@@ -76,6 +76,8 @@ namespace UnityEngine
         public static float Sin(float f) => (float)Math.Sin(f);
 
         public static float Ceil(float f) => (float)Math.Ceiling(f);
+
+        public static float Max(float a, float b) => Math.Max(a, b);
     }
 
     public static class Random
