@@ -88,9 +88,9 @@ public class ball_s : MonoBehaviour
             }
             // X is moved and checked before Y, so a block hit on the X pass reverses only dir_x
             // and the Y pass sees the corrected position.
-            transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * 0.017453292f) * speed * dir_x, transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * Mathf.Deg2Rad) * speed * dir_x, transform.position.y, transform.position.z);
             verefy_on_x();
-            transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * 0.017453292f) * speed * dir_y, transform.position.z);
+            transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * Mathf.Deg2Rad) * speed * dir_y, transform.position.z);
             verefy_on_y();
             if (!(transform.position.y <= corner_top.transform.position.y))
             {
@@ -254,14 +254,14 @@ public class ball_s : MonoBehaviour
             // the wall.
             if (dir_x == 1) dir_x = -1;
             else dir_x = 1;
-            transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * 0.017453292f) * speed * dir_x, transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * Mathf.Deg2Rad) * speed * dir_x, transform.position.y, transform.position.z);
         }
         if (!(transform.position.x >= corner_left.transform.position.x))
         {
             if (mus_enabled == 1) GameObject.Destroy(GameObject.Instantiate(sound_wood, Vector3.zero, Quaternion.Euler(0, 0, 0)), 1);
             if (dir_x == 1) dir_x = -1;
             else dir_x = 1;
-            transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * 0.017453292f) * speed * dir_x, transform.position.y, transform.position.z);
+            transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * Mathf.Deg2Rad) * speed * dir_x, transform.position.y, transform.position.z);
         }
     }
     public void verefy_on_y()
@@ -295,13 +295,13 @@ public class ball_s : MonoBehaviour
                     else dir_x = 1;
                     // Stepping back along the reversed axis moves the ball out of the block so it
                     // is not struck again next step.
-                    transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * 0.017453292f) * speed * dir_x, transform.position.y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * Mathf.Deg2Rad) * speed * dir_x, transform.position.y, transform.position.z);
                 }
                 else
                 {
                     if (dir_y == 1) dir_y = -1;
                     else dir_y = 1;
-                    transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * 0.017453292f) * speed * dir_y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * Mathf.Deg2Rad) * speed * dir_y, transform.position.z);
                 }
                 if (controller_s.bonus_index == 2) all_blocks[i].SendMessage("hp_down", 3);
                 else all_blocks[i].SendMessage("hp_down", 1);
@@ -314,13 +314,13 @@ public class ball_s : MonoBehaviour
                 {
                     if (dir_x == 1) dir_x = -1;
                     else dir_x = 1;
-                    transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * 0.017453292f) * speed * dir_x, transform.position.y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * Mathf.Deg2Rad) * speed * dir_x, transform.position.y, transform.position.z);
                 }
                 else
                 {
                     if (dir_y == 1) dir_y = -1;
                     else dir_y = 1;
-                    transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * 0.017453292f) * speed * dir_y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * Mathf.Deg2Rad) * speed * dir_y, transform.position.z);
                 }
                 if (controller_s.bonus_index == 2) all_blocks[i].SendMessage("hp_down", 3);
                 else all_blocks[i].SendMessage("hp_down", 1);
@@ -333,13 +333,13 @@ public class ball_s : MonoBehaviour
                 {
                     if (dir_x == 1) dir_x = -1;
                     else dir_x = 1;
-                    transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * 0.017453292f) * speed * dir_x, transform.position.y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * Mathf.Deg2Rad) * speed * dir_x, transform.position.y, transform.position.z);
                 }
                 else
                 {
                     if (dir_y == 1) dir_y = -1;
                     else dir_y = 1;
-                    transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * 0.017453292f) * speed * dir_y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * Mathf.Deg2Rad) * speed * dir_y, transform.position.z);
                 }
                 if (controller_s.bonus_index == 2) all_blocks[i].SendMessage("hp_down", 3);
                 else all_blocks[i].SendMessage("hp_down", 1);
@@ -353,13 +353,13 @@ public class ball_s : MonoBehaviour
                 {
                     if (dir_x == 1) dir_x = -1;
                     else dir_x = 1;
-                    transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * 0.017453292f) * speed * dir_x, transform.position.y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x - Mathf.Cos(angle * Mathf.Deg2Rad) * speed * dir_x, transform.position.y, transform.position.z);
                 }
                 else
                 {
                     if (dir_y == 1) dir_y = -1;
                     else dir_y = 1;
-                    transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * 0.017453292f) * speed * dir_y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x, transform.position.y - Mathf.Sin(angle * Mathf.Deg2Rad) * speed * dir_y, transform.position.z);
                 }
             }
     }

@@ -194,7 +194,7 @@ public class button_try_again_easy_s : MonoBehaviour
 				this.alpha += 0.03f;
 			}
 		}
-		else if (this.alpha < 0.600000024f)
+		else if (this.alpha < 0.6f)
 		{
 			this.alpha += 0.03f;
 		}

@@ -318,7 +318,7 @@ public class level_selecter_s : MonoBehaviour
 					number[index] += 0.01f;
 				}
 			}
-			else if (this.scale[this.i] > 0.899999976158142f)
+			else if (this.scale[this.i] > 0.9f)
 			{
 				float[] number2 = this.scale;
 				int index2 = this.i;

@@ -69,6 +69,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = (float)(Math.PI * 2 / 360);
+
         public static float Abs(float f) => Math.Abs(f);
 
         public static float Cos(float f) => (float)Math.Cos(f);
