@@ -70,12 +70,12 @@ public class controller_s : UnityEngine.MonoBehaviour
 		this.level_name = UnityEngine.Application.loadedLevelName;
 		// Names longer than six characters take the last two characters as the level number,
 		// others the last one. A seven-character name ending in "12" gives level 12.
-		if (Extensions.get_length(this.level_name) > 6) {
-			this.curr_level = ((int)UnityBuiltins.parseFloat(this.level_name.Substring(Extensions.get_length(this.level_name) - 2, 2)));
+		if (this.level_name.Length > 6) {
+			this.curr_level = ((int)UnityBuiltins.parseFloat(this.level_name.Substring(this.level_name.Length - 2, 2)));
 		} else {
-			this.curr_level = ((int)UnityBuiltins.parseFloat(this.level_name.Substring(Extensions.get_length(this.level_name) - 1, 1)));
+			this.curr_level = ((int)UnityBuiltins.parseFloat(this.level_name.Substring(this.level_name.Length - 1, 1)));
 		}
-		UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition("level: ", this.curr_level.ToString()));
+		UnityEngine.MonoBehaviour.print("level: " + this.curr_level.ToString());
 		this.life_down = -1;
 		this.my_camera = UnityEngine.GameObject.Find("camera");
 		// The easy flag is cleared as soon as it is read, so only this one start gets 15 lives.
@@ -89,7 +89,7 @@ public class controller_s : UnityEngine.MonoBehaviour
 		this.ball_y = UnityEngine.Screen.height - this.ball_height;
 		this.all_blocks = UnityEngine.GameObject.FindGameObjectsWithTag("tag_block");
 		this.i = 0;
-		while (this.i < Extensions.get_length(this.all_blocks)) {
+		while (this.i < this.all_blocks.Length) {
 			if (this.all_blocks[this.i].name == "barrier") {
 				this.barrier_count++;
 			}
@@ -149,7 +149,7 @@ public class controller_s : UnityEngine.MonoBehaviour
 				this.rel = 0;
 				// The ball check runs every 10 steps. A respawn happens on the tenth check that
 				// finds no ball, about 100 steps with no ball present.
-				if (Extensions.get_length(UnityEngine.GameObject.FindGameObjectsWithTag("tag_ball")) == 0) {
+				if (UnityEngine.GameObject.FindGameObjectsWithTag("tag_ball").Length == 0) {
 					this.bonus_rel = 500;
 					this.step++;
 					if (this.step == 10) {
@@ -215,7 +215,7 @@ public class controller_s : UnityEngine.MonoBehaviour
 				this.completed_rel = 0;
 				// The level is complete when only barriers are left among the blocks.
 				// barrier_count is counted once, in Start.
-				if (Extensions.get_length(UnityEngine.GameObject.FindGameObjectsWithTag("tag_block")) == this.barrier_count) {
+				if (UnityEngine.GameObject.FindGameObjectsWithTag("tag_block").Length == this.barrier_count) {
 					this.start_completed = 1;
 				}
 			}

@@ -29,7 +29,7 @@ public class fps_s : UnityEngine.MonoBehaviour
 		this.frames++;
 		if (!(this.timeleft > 0)) {
 			this.curr_fps = this.accum / ((float)this.frames);
-			this.fps_text = Boo.Lang.Runtime.RuntimeServices.op_Addition("fps:", this.curr_fps.ToString("f0"));
+			this.fps_text = "fps:" + this.curr_fps.ToString("f0");
 			this.timeleft = this.updateInterval;
 			this.accum = 0;
 			this.frames = 0;

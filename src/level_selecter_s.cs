@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class level_selecter_s : MonoBehaviour
@@ -112,7 +111,7 @@ public class level_selecter_s : MonoBehaviour
 			int num = 0;
 			for (; num < 21; num++)
 			{
-				PlayerPrefs.SetString(RuntimeServices.op_Addition("star_level", num.ToString()), "0");
+				PlayerPrefs.SetString("star_level" + num.ToString(), "0");
 			}
 		}
 		// These override the widths set in the constructor; card width is a third of the screen so
@@ -145,7 +144,7 @@ public class level_selecter_s : MonoBehaviour
 		int num2 = 0;
 		// The loop header also fills heights, resets scale to 1 and reads star counts; only the
 		// width is set in the body.
-		for (; num2 < Extensions.get_length(this.all_mission_image); this.all_image_height[num2] = this.mission_image_height, this.scale[num2] = 1f, this.all_stars[num2] = UnityBuiltins.parseFloat(PlayerPrefs.GetString(RuntimeServices.op_Addition("star_level", num2.ToString()))), num2++)
+		for (; num2 < this.all_mission_image.Length; this.all_image_height[num2] = this.mission_image_height, this.scale[num2] = 1f, this.all_stars[num2] = UnityBuiltins.parseFloat(PlayerPrefs.GetString("star_level" + num2.ToString())), num2++)
 		{
 			this.all_image_width[num2] = this.mission_image_width;
 		}
@@ -171,7 +170,7 @@ public class level_selecter_s : MonoBehaviour
 		}
 		if (Input.GetKeyDown("d") || Input.GetKeyDown(KeyCode.RightArrow))
 		{
-			if (this.current_mission < Extensions.get_length(this.all_mission_image) - 1)
+			if (this.current_mission < this.all_mission_image.Length - 1)
 			{
 				this.current_mission++;
 			}
@@ -184,7 +183,7 @@ public class level_selecter_s : MonoBehaviour
 		{
 			GameObject.Find("arrow_left").SendMessage("allow");
 		}
-		if (this.current_mission == Extensions.get_length(this.all_mission_image) - 1)
+		if (this.current_mission == this.all_mission_image.Length - 1)
 		{
 			GameObject.Find("arrow_right").SendMessage("not_allow");
 		}
@@ -229,7 +228,7 @@ public class level_selecter_s : MonoBehaviour
 					{
 						if (this.touch_x - array[i].position.x > 10f)
 						{
-							if (this.current_mission < Extensions.get_length(this.all_mission_image) - 1)
+							if (this.current_mission < this.all_mission_image.Length - 1)
 							{
 								this.current_mission++;
 								this.touch_x = 0f;
@@ -303,7 +302,7 @@ public class level_selecter_s : MonoBehaviour
 		GUI.color = new Color(1, 1, 1, 1);
 		GUI.depth = 2;
 		this.i = 0;
-		while (this.i < Extensions.get_length(this.all_mission_image))
+		while (this.i < this.all_mission_image.Length)
 		{
 			float num = this.drawed_x + (float)this.i * this.mission_image_width;
 			if (this.i == this.current_mission)
@@ -326,7 +325,7 @@ public class level_selecter_s : MonoBehaviour
 			}
 			GUIUtility.ScaleAroundPivot(new Vector2(this.scale[this.i], this.scale[this.i]), new Vector2(num + this.mission_image_width / 2f, this.selecter_y + this.mission_image_height / 2f));
 			GUI.DrawTexture(new Rect(num, this.selecter_y, this.all_image_width[this.i], this.all_image_height[this.i]), this.all_mission_image[this.i]);
-			GUI.Label(new Rect(num, this.selecter_y, this.all_image_width[this.i], this.all_image_height[this.i] * 0.9f), RuntimeServices.op_Addition("LEVEL ", (this.i + 1).ToString()), this.font);
+			GUI.Label(new Rect(num, this.selecter_y, this.all_image_width[this.i], this.all_image_height[this.i] * 0.9f), "LEVEL " + (this.i + 1).ToString(), this.font);
 			if (this.all_stars[this.i] != 0f)
 			{
 				if (this.all_stars[this.i] == 1f)
@@ -367,7 +366,7 @@ public class level_selecter_s : MonoBehaviour
 
 	public virtual void move_right()
 	{
-		if (this.current_mission < Extensions.get_length(this.all_mission_image) - 1)
+		if (this.current_mission < this.all_mission_image.Length - 1)
 		{
 			this.current_mission++;
 		}

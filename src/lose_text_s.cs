@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 using Boo.Lang.Runtime;
 
 [Serializable]
@@ -75,7 +74,7 @@ public class lose_text_s : MonoBehaviour
 	{
 		// The banner removes itself once the tagged block count equals the controller's
 		// barrier_count.
-		if (Extensions.get_length(GameObject.FindGameObjectsWithTag("tag_block")) == this.controller_s.barrier_count)
+		if (GameObject.FindGameObjectsWithTag("tag_block").Length == this.controller_s.barrier_count)
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}

@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 
 [Serializable]
 public class platform_end_s : UnityEngine.MonoBehaviour
@@ -44,7 +43,7 @@ public class platform_end_s : UnityEngine.MonoBehaviour
 		// flare, and roughly half of the other pieces get one.
 		this.my_children = this.gameObject.GetComponentsInChildren(typeof(UnityEngine.Transform));
 		this.i = 0;
-		while (this.i < Extensions.get_length(this.my_children)) {
+		while (this.i < this.my_children.Length) {
 			if (!(UnityEngine.Random.value <= 0.5f) && this.i != 0) {
 				this.all_flare[this.i] = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.flare, this.my_children[this.i].transform.position, this.my_children[this.i].transform.rotation);
 			}
@@ -63,7 +62,7 @@ public class platform_end_s : UnityEngine.MonoBehaviour
 		// turns downward after 20 steps.
 		this.grave = this.grave + 0.005f;
 		this.i = 0;
-		while (this.i < Extensions.get_length(this.my_children)) {
+		while (this.i < this.my_children.Length) {
 			// The root is skipped by the name it was given in Start.
 			if (this.my_children[this.i].gameObject.name != "platform_end") {
 				this.my_children[this.i].transform.Rotate((float)5, (float)5, (float)5);

@@ -3,8 +3,6 @@ namespace Boo.Lang.Runtime
 {
     public static class RuntimeServices
     {
-        public static string op_Addition(string left, string right) => left + right;
-
         public static bool EqualityOperator(object left, object right) => Equals(left, right);
     }
 }
