@@ -19,23 +19,11 @@ public class arrow_s : UnityEngine.MonoBehaviour
 			// With the camera at height 2 or lower the marker is parked at (-100, -100), out of
 			// view; above that it sits one unit below the camera, at the platform's x.
 			if (!(this.my_camera.transform.position.y <= 2)) {
-				float y = this.my_camera.transform.position.y - 1;
-				UnityEngine.Vector3 vector = this.transform.position;
-				vector.y = y;
-				this.transform.position = vector;
-				float x = this.platform.transform.position.x;
-				UnityEngine.Vector3 vector2 = this.transform.position;
-				vector2.x = x;
-				this.transform.position = vector2;
+				this.transform.position = new UnityEngine.Vector3(this.transform.position.x, this.my_camera.transform.position.y - 1, this.transform.position.z);
+				this.transform.position = new UnityEngine.Vector3(this.platform.transform.position.x, this.transform.position.y, this.transform.position.z);
 			} else {
-				int num = -100;
-				UnityEngine.Vector3 vector3 = this.transform.position;
-				vector3.y = (float)num;
-				this.transform.position = vector3;
-				int num2 = -100;
-				UnityEngine.Vector3 vector4 = this.transform.position;
-				vector4.x = (float)num2;
-				this.transform.position = vector4;
+				this.transform.position = new UnityEngine.Vector3(this.transform.position.x, -100, this.transform.position.z);
+				this.transform.position = new UnityEngine.Vector3(-100, this.transform.position.y, this.transform.position.z);
 			}
 		}
 	}

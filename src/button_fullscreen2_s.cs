@@ -54,13 +54,11 @@ x = Screen.width-width;
   // on the button.
   if (mask_width != width)
   {
-   float massa1 = mask_width-width;
-   mask_x = mask_x - (massa1/2);
+   mask_x = mask_x - ((mask_width-width)/2);
   }
   if (mask_height != height)
   {
-   float massa2 = mask_height-height;
-   mask_y = mask_y - (massa2/2);
+   mask_y = mask_y - ((mask_height-height)/2);
   }
 	
 	// Outside the menu the button starts fully visible instead of fading in from zero.
@@ -193,12 +191,11 @@ public void OnGUI(){
  
 public void press(){
 	
-	bool fullscreen = true;
 	
 	// Pressing does nothing while the game is paused, since a timeScale of anything other than 1
 	// skips the switch.
 	if(Time.timeScale==1)
-	{if(Screen.fullScreen == fullscreen)
+	{if(Screen.fullScreen)
 	{Screen.SetResolution(900, 500, false);
 		}
 		else

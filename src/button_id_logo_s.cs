@@ -46,13 +46,11 @@ height = Screen.height*0.152f;
  
   if (mask_width != width)
   {
-   float massa1 = mask_width-width;
-   mask_x = mask_x - (massa1/2);
+   mask_x = mask_x - ((mask_width-width)/2);
   }
   if (mask_height != height)
   {
-   float massa2 = mask_height-height;
-   mask_y = mask_y - (massa2/2);
+   mask_y = mask_y - ((mask_height-height)/2);
   }
 	
 }

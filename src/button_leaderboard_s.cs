@@ -69,13 +69,11 @@ public class button_leaderboard_s : MonoBehaviour
         mask_y = y;
         
         if (mask_width != width){
-            float test__width = mask_width - width;
-            mask_x = mask_x - test__width/2;
+            mask_x = mask_x - (mask_width - width)/2;
         }
         
         if (mask_height!= height){
-            float test__height = mask_height - height;
-            mask_y = mask_y - test__height/2;
+            mask_y = mask_y - (mask_height - height)/2;
         }
         
     }

@@ -64,13 +64,11 @@ public class button_pause_s : UnityEngine.MonoBehaviour
         this.mask_y = this.y;
         if (this.mask_width != this.width)
         {
-            float d = this.mask_width - this.width;
-            this.mask_x -= d / 2;
+            this.mask_x -= (this.mask_width - this.width) / 2;
         }
         if (this.mask_height != this.height)
         {
-            float d = this.mask_height - this.height;
-            this.mask_y -= d / 2;
+            this.mask_y -= (this.mask_height - this.height) / 2;
         }
         // Needs a scene object named "controller" carrying controller_s. press reads it.
         this.controller_s = (UnityEngine.GameObject.Find("controller").GetComponent("controller_s") as controller_s);

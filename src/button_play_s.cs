@@ -68,13 +68,11 @@ public class button_play_s : UnityEngine.MonoBehaviour
         this.mask_y = this.y;
         if (this.mask_width != this.width)
         {
-            float d1 = this.mask_width - this.width;
-            this.mask_x -= d1 / 2;
+            this.mask_x -= (this.mask_width - this.width) / 2;
         }
         if (this.mask_height != this.height)
         {
-            float d1 = this.mask_height - this.height;
-            this.mask_y -= d1 / 2;
+            this.mask_y -= (this.mask_height - this.height) / 2;
         }
         // On first run the key is empty, so it is seeded with "0". Then only mission 0 and below
         // can be played.

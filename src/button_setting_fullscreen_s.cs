@@ -43,13 +43,11 @@ height = Screen.height*0.164f;
  
   if (mask_width != width)
   {
-   float massa1 = mask_width-width;
-   mask_x = mask_x - (massa1/2);
+   mask_x = mask_x - ((mask_width-width)/2);
   }
   if (mask_height != height)
   {
-   float massa2 = mask_height-height;
-   mask_y = mask_y - (massa2/2);
+   mask_y = mask_y - ((mask_height-height)/2);
   }
 	
 }
@@ -143,12 +141,11 @@ public void OnGUI(){
  
 public void press(){
 	
-	bool fullscreen = true;
 	
 	
 	// Leaving fullscreen uses a fixed 900x500 window; entering it uses the monitor's current
 	// resolution.
-	if(Screen.fullScreen == fullscreen)
+	if(Screen.fullScreen)
 	{Screen.SetResolution(900, 500, false);
 		}
 		else

@@ -75,13 +75,11 @@ public class button_try_again_s : MonoBehaviour
 		this.mask_y = this.y;
 		if (this.mask_width != this.width)
 		{
-			float num = this.mask_width - this.width;
-			this.mask_x -= num / 2f;
+			this.mask_x -= (this.mask_width - this.width) / 2f;
 		}
 		if (this.mask_height != this.height)
 		{
-			float num2 = this.mask_height - this.height;
-			this.mask_y -= num2 / 2f;
+			this.mask_y -= (this.mask_height - this.height) / 2f;
 		}
 	}
 

@@ -110,16 +110,10 @@ public class controller_s : UnityEngine.MonoBehaviour
 		// 0 and 0.02.
 		this.empty_x = this.my_camera.GetComponent<UnityEngine.Camera>().WorldToViewportPoint(this.obj_empty.transform.position);
 		if (!(this.empty_x.x >= 0)) {
-			float z = this.my_camera.transform.position.z - 0.1f;
-			UnityEngine.Vector3 vector4 = this.my_camera.transform.position;
-			vector4.z = z;
-			this.my_camera.transform.position = vector4;
+			this.my_camera.transform.position = new UnityEngine.Vector3(this.my_camera.transform.position.x, this.my_camera.transform.position.y, this.my_camera.transform.position.z - 0.1f);
 		}
 		if (!(this.empty_x.x <= 0.02f)) {
-			float num = this.my_camera.transform.position.z + 0.1f;
-			UnityEngine.Vector3 vector5 = this.my_camera.transform.position;
-			vector5.z = num;
-			this.my_camera.transform.position = vector5;
+			this.my_camera.transform.position = new UnityEngine.Vector3(this.my_camera.transform.position.x, this.my_camera.transform.position.y, this.my_camera.transform.position.z + 0.1f);
 		}
 		// Recomputed every step so the life icons follow changes in screen size.
 		this.ball_width = ((float)UnityEngine.Screen.width) * 0.07f;
@@ -184,30 +178,15 @@ public class controller_s : UnityEngine.MonoBehaviour
 			this.bonus_time = 0;
 		}
 		// Each step the camera x moves a tenth of the way back to 0, so 1 becomes 0.9, then 0.81.
-		float num2 = this.my_camera.transform.position.x - this.my_camera.transform.position.x / 10;
-		UnityEngine.Vector3 vector6 = this.my_camera.transform.position;
-		vector6.x = num2;
-		this.my_camera.transform.position = vector6;
+		this.my_camera.transform.position = new UnityEngine.Vector3(this.my_camera.transform.position.x - this.my_camera.transform.position.x / 10, this.my_camera.transform.position.y, this.my_camera.transform.position.z);
 		// The shake offset falls between -quake and +quake on each axis and shrinks by 0.01 per
 		// step. A quake of 0.3 lasts 30 steps.
 		if (!(this.quake <= 0)) {
 			this.quake -= 0.01f;
-			float num3 = this.my_camera.transform.position.x - this.quake;
-			UnityEngine.Vector3 vector7 = this.my_camera.transform.position;
-			vector7.x = num3;
-			this.my_camera.transform.position = vector7;
-			float num4 = this.my_camera.transform.position.x + UnityEngine.Random.value * this.quake * 2;
-			UnityEngine.Vector3 vector8 = this.my_camera.transform.position;
-			vector8.x = num4;
-			this.my_camera.transform.position = vector8;
-			float num5 = this.my_camera.transform.position.y - this.quake;
-			UnityEngine.Vector3 vector9 = this.my_camera.transform.position;
-			vector9.y = num5;
-			this.my_camera.transform.position = vector9;
-			float num6 = this.my_camera.transform.position.y + UnityEngine.Random.value * this.quake * 2;
-			UnityEngine.Vector3 vector10 = this.my_camera.transform.position;
-			vector10.y = num6;
-			this.my_camera.transform.position = vector10;
+			this.my_camera.transform.position = new UnityEngine.Vector3(this.my_camera.transform.position.x - this.quake, this.my_camera.transform.position.y, this.my_camera.transform.position.z);
+			this.my_camera.transform.position = new UnityEngine.Vector3(this.my_camera.transform.position.x + UnityEngine.Random.value * this.quake * 2, this.my_camera.transform.position.y, this.my_camera.transform.position.z);
+			this.my_camera.transform.position = new UnityEngine.Vector3(this.my_camera.transform.position.x, this.my_camera.transform.position.y - this.quake, this.my_camera.transform.position.z);
+			this.my_camera.transform.position = new UnityEngine.Vector3(this.my_camera.transform.position.x, this.my_camera.transform.position.y + UnityEngine.Random.value * this.quake * 2, this.my_camera.transform.position.z);
 		}
 		if (this.start_completed == 0) {
 			this.completed_rel++;
@@ -233,11 +212,10 @@ public class controller_s : UnityEngine.MonoBehaviour
 			if (UnityEngine.GameObject.Find("ball(Clone)") != null) {
 				UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("ball(Clone)"));
 			}
-			int num7 = -100;
 			// This needs an object named "arrow" in the scene.
-			UnityEngine.Vector3 vector11 = UnityEngine.GameObject.Find("arrow").transform.position;
-			vector11.x = (float)num7;
-			UnityEngine.GameObject.Find("arrow").transform.position = vector11;
+			UnityEngine.Vector3 arrow_position = UnityEngine.GameObject.Find("arrow").transform.position;
+			arrow_position.x = -100;
+			UnityEngine.GameObject.Find("arrow").transform.position = arrow_position;
 		}
 		// While the ball moves, the timer loses one every 31 steps and never goes below 0.
 		if (this.ball_s != null && !(this.ball_s.speed <= 0)) {

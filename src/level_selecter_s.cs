@@ -108,10 +108,9 @@ public class level_selecter_s : MonoBehaviour
 		// that has star_level0 but lacks later keys is left as is.
 		if (PlayerPrefs.GetString("star_level0") == string.Empty)
 		{
-			int num = 0;
-			for (; num < 21; num++)
+			for (int level = 0; level < 21; level++)
 			{
-				PlayerPrefs.SetString("star_level" + num.ToString(), "0");
+				PlayerPrefs.SetString("star_level" + level.ToString(), "0");
 			}
 		}
 		// These override the widths set in the constructor; card width is a third of the screen so
@@ -141,12 +140,12 @@ public class level_selecter_s : MonoBehaviour
 		this.start_x -= (float)this.current_mission * this.mission_image_width;
 		// Starting drawn at the target means the strip does not slide in on open.
 		this.drawed_x = this.start_x;
-		int num2 = 0;
-		// The loop header also fills heights, resets scale to 1 and reads star counts; only the
-		// width is set in the body.
-		for (; num2 < this.all_mission_image.Length; this.all_image_height[num2] = this.mission_image_height, this.scale[num2] = 1f, this.all_stars[num2] = UnityBuiltins.parseFloat(PlayerPrefs.GetString("star_level" + num2.ToString())), num2++)
+		for (int level = 0; level < this.all_mission_image.Length; level++)
 		{
-			this.all_image_width[num2] = this.mission_image_width;
+			this.all_image_width[level] = this.mission_image_width;
+			this.all_image_height[level] = this.mission_image_height;
+			this.scale[level] = 1f;
+			this.all_stars[level] = UnityBuiltins.parseFloat(PlayerPrefs.GetString("star_level" + level.ToString()));
 		}
 		this.star_y = this.selecter_y * 1.15f;
 		this.pre_miss = (float)this.current_mission;
@@ -191,31 +190,29 @@ public class level_selecter_s : MonoBehaviour
 		{
 			GameObject.Find("arrow_right").SendMessage("allow");
 		}
-		Touch[] array = Input.touches;
-		int i = 0;
-		for (int j = array.Length; i < j; i++)
+		foreach (Touch touch in Input.touches)
 		{
 			// Touches in the bottom seventh of the screen are ignored, leaving that band to the
 			// on-screen buttons without moving the strip.
-			if (array[i].position.y <= (float)(Screen.height / 7))
+			if (touch.position.y <= (float)(Screen.height / 7))
 			{
 				continue;
 			}
-			if (array[i].phase == TouchPhase.Began)
+			if (touch.phase == TouchPhase.Began)
 			{
-				this.touch_x = array[i].position.x;
+				this.touch_x = touch.position.x;
 			}
-			if (array[i].phase == TouchPhase.Moved)
+			if (touch.phase == TouchPhase.Moved)
 			{
 				// touch_x of 0 marks a swipe already used, so one drag moves at most one card
 				// until the strip settles and touch_x is taken again.
 				if (this.touch_x != 0f)
 				{
-					if (this.touch_x < array[i].position.x)
+					if (this.touch_x < touch.position.x)
 					{
 						// A drag of more than 10 pixels counts as a swipe; right moves to the
 						// previous level, left to the next.
-						if (array[i].position.x - this.touch_x > 10f)
+						if (touch.position.x - this.touch_x > 10f)
 						{
 							if (this.current_mission > 0)
 							{
@@ -224,9 +221,9 @@ public class level_selecter_s : MonoBehaviour
 							}
 						}
 					}
-					if (this.touch_x > array[i].position.x)
+					if (this.touch_x > touch.position.x)
 					{
-						if (this.touch_x - array[i].position.x > 10f)
+						if (this.touch_x - touch.position.x > 10f)
 						{
 							if (this.current_mission < this.all_mission_image.Length - 1)
 							{
@@ -250,11 +247,9 @@ public class level_selecter_s : MonoBehaviour
 				this.drawed_x = this.start_x;
 				// On arrival touch_x is reset to the current finger position so a held finger can
 				// swipe again from where it now is.
-				Touch[] array2 = Input.touches;
-				int k = 0;
-				for (int l = array2.Length; k < l; k++)
+				foreach (Touch touch in Input.touches)
 				{
-					this.touch_x = array2[k].position.x;
+					this.touch_x = touch.position.x;
 				}
 			}
 		}
@@ -264,11 +259,9 @@ public class level_selecter_s : MonoBehaviour
 			if (this.drawed_x < this.start_x)
 			{
 				this.drawed_x = this.start_x;
-				Touch[] array3 = Input.touches;
-				int m = 0;
-				for (int n = array3.Length; m < n; m++)
+				foreach (Touch touch in Input.touches)
 				{
-					this.touch_x = array3[m].position.x;
+					this.touch_x = touch.position.x;
 				}
 			}
 		}
@@ -304,7 +297,7 @@ public class level_selecter_s : MonoBehaviour
 		this.i = 0;
 		while (this.i < this.all_mission_image.Length)
 		{
-			float num = this.drawed_x + (float)this.i * this.mission_image_width;
+			float card_x = this.drawed_x + (float)this.i * this.mission_image_width;
 			if (this.i == this.current_mission)
 			{
 				// The current card grows by 0.01 per GUI call up to about 1.1, the others shrink
@@ -312,33 +305,29 @@ public class level_selecter_s : MonoBehaviour
 				// count.
 				if (this.scale[this.i] < 1.1f)
 				{
-					float[] number = this.scale;
-					int index = this.i;
-					number[index] += 0.01f;
+					this.scale[this.i] += 0.01f;
 				}
 			}
 			else if (this.scale[this.i] > 0.9f)
 			{
-				float[] number2 = this.scale;
-				int index2 = this.i;
-				number2[index2] -= 0.01f;
+				this.scale[this.i] -= 0.01f;
 			}
-			GUIUtility.ScaleAroundPivot(new Vector2(this.scale[this.i], this.scale[this.i]), new Vector2(num + this.mission_image_width / 2f, this.selecter_y + this.mission_image_height / 2f));
-			GUI.DrawTexture(new Rect(num, this.selecter_y, this.all_image_width[this.i], this.all_image_height[this.i]), this.all_mission_image[this.i]);
-			GUI.Label(new Rect(num, this.selecter_y, this.all_image_width[this.i], this.all_image_height[this.i] * 0.9f), "LEVEL " + (this.i + 1).ToString(), this.font);
+			GUIUtility.ScaleAroundPivot(new Vector2(this.scale[this.i], this.scale[this.i]), new Vector2(card_x + this.mission_image_width / 2f, this.selecter_y + this.mission_image_height / 2f));
+			GUI.DrawTexture(new Rect(card_x, this.selecter_y, this.all_image_width[this.i], this.all_image_height[this.i]), this.all_mission_image[this.i]);
+			GUI.Label(new Rect(card_x, this.selecter_y, this.all_image_width[this.i], this.all_image_height[this.i] * 0.9f), "LEVEL " + (this.i + 1).ToString(), this.font);
 			if (this.all_stars[this.i] != 0f)
 			{
 				if (this.all_stars[this.i] == 1f)
 				{
-					GUI.DrawTexture(new Rect(num + this.all_image_width[this.i] * 0.18f, this.star_y, this.all_image_width[this.i] * 0.67f, this.all_image_height[this.i] / 5f), this.star_1);
+					GUI.DrawTexture(new Rect(card_x + this.all_image_width[this.i] * 0.18f, this.star_y, this.all_image_width[this.i] * 0.67f, this.all_image_height[this.i] / 5f), this.star_1);
 				}
 				if (this.all_stars[this.i] == 2f)
 				{
-					GUI.DrawTexture(new Rect(num + this.all_image_width[this.i] * 0.18f, this.star_y, this.all_image_width[this.i] * 0.67f, this.all_image_height[this.i] / 5f), this.star_2);
+					GUI.DrawTexture(new Rect(card_x + this.all_image_width[this.i] * 0.18f, this.star_y, this.all_image_width[this.i] * 0.67f, this.all_image_height[this.i] / 5f), this.star_2);
 				}
 				if (this.all_stars[this.i] == 3f)
 				{
-					GUI.DrawTexture(new Rect(num + this.all_image_width[this.i] * 0.18f, this.star_y, this.all_image_width[this.i] * 0.67f, this.all_image_height[this.i] / 5f), this.star_3);
+					GUI.DrawTexture(new Rect(card_x + this.all_image_width[this.i] * 0.18f, this.star_y, this.all_image_width[this.i] * 0.67f, this.all_image_height[this.i] / 5f), this.star_3);
 				}
 			}
 			// Levels above the stored level_clear index get the lock; level_clear 0 leaves only
@@ -346,7 +335,7 @@ public class level_selecter_s : MonoBehaviour
 			if (UnityBuiltins.parseFloat(this.now_clear) < (float)this.i)
 			{
 				// Both sides use blocked_width, so the lock is drawn square.
-				GUI.DrawTexture(new Rect(num + this.mission_image_width / 2f - this.blocked_width / 2f, this.selecter_y + this.mission_image_height / 2f - this.blocked_height, this.blocked_width, this.blocked_width), this.blocked);
+				GUI.DrawTexture(new Rect(card_x + this.mission_image_width / 2f - this.blocked_width / 2f, this.selecter_y + this.mission_image_height / 2f - this.blocked_height, this.blocked_width, this.blocked_width), this.blocked);
 			}
 			// Each card scales about its own center, so the matrix is reset before the next card.
 			GUI.matrix = Matrix4x4.identity;

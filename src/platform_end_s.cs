@@ -24,19 +24,17 @@ public class platform_end_s : UnityEngine.MonoBehaviour
 
 	public virtual void Start () {
 		this.gameObject.name = "platform_end";
-		float[] moves = this.all_move;
 		int index = 0;
-		while (index < moves.Length) {
+		while (index < this.all_move.Length) {
 			// Each piece drifts sideways by a random amount between -0.025 and 0.025 per step.
-			moves[index] = -0.025f;
-			moves[index] = moves[index] + UnityEngine.Random.value * 0.05f;
+			this.all_move[index] = -0.025f;
+			this.all_move[index] = this.all_move[index] + UnityEngine.Random.value * 0.05f;
 			index++;
 		}
-		float[] ups = this.all_up;
 		index = 0;
-		while (index < ups.Length) {
+		while (index < this.all_up.Length) {
 			// The upward push lies between 0.06 and 0.16 per step.
-			ups[index] = (0.6f + UnityEngine.Random.value) / 10;
+			this.all_up[index] = (0.6f + UnityEngine.Random.value) / 10;
 			index++;
 		}
 		// The result includes this object's own transform at index 0. That is why index 0 gets no
@@ -66,18 +64,9 @@ public class platform_end_s : UnityEngine.MonoBehaviour
 			// The root is skipped by the name it was given in Start.
 			if (this.my_children[this.i].gameObject.name != "platform_end") {
 				this.my_children[this.i].transform.Rotate((float)5, (float)5, (float)5);
-				float y = this.my_children[this.i].transform.position.y - this.grave;
-				UnityEngine.Vector3 vector = this.my_children[this.i].transform.position;
-				vector.y = y;
-				this.my_children[this.i].transform.position = vector;
-				float y2 = this.my_children[this.i].transform.position.y + this.all_up[this.i];
-				UnityEngine.Vector3 vector2 = this.my_children[this.i].transform.position;
-				vector2.y = y2;
-				this.my_children[this.i].transform.position = vector2;
-				float x = this.my_children[this.i].transform.position.x + this.all_move[this.i];
-				UnityEngine.Vector3 vector3 = this.my_children[this.i].transform.position;
-				vector3.x = x;
-				this.my_children[this.i].transform.position = vector3;
+				this.my_children[this.i].transform.position = new UnityEngine.Vector3(this.my_children[this.i].transform.position.x, this.my_children[this.i].transform.position.y - this.grave, this.my_children[this.i].transform.position.z);
+				this.my_children[this.i].transform.position = new UnityEngine.Vector3(this.my_children[this.i].transform.position.x, this.my_children[this.i].transform.position.y + this.all_up[this.i], this.my_children[this.i].transform.position.z);
+				this.my_children[this.i].transform.position = new UnityEngine.Vector3(this.my_children[this.i].transform.position.x + this.all_move[this.i], this.my_children[this.i].transform.position.y, this.my_children[this.i].transform.position.z);
 				// The flare is moved to follow its piece.
 				if (this.all_flare[this.i] as UnityEngine.Object != null) {
 					this.all_flare[this.i].transform.position = this.my_children[this.i].transform.position;

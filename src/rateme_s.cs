@@ -73,13 +73,11 @@ public class rateme_s : MonoBehaviour
         if (mask_width != width){
             // A larger mask is shifted back by half the size difference so it stays centred on the
             // button.
-            float test__width = mask_width - width;
-            mask_x = mask_x - test__width/2;
+            mask_x = mask_x - (mask_width - width)/2;
         }
         
         if (mask_height!= height){
-            float test__height = mask_height - height;
-            mask_y = mask_y - test__height/2;
+            mask_y = mask_y - (mask_height - height)/2;
         }
         
     }

@@ -49,12 +49,10 @@ public class splash_logo_s : MonoBehaviour {
 		mask_x = x;
 		mask_y = y;
 		if (mask_width != width) {
-			float temp = mask_width - width;
-			mask_x -= temp / 2;
+			mask_x -= (mask_width - width) / 2;
 		}
 		if (mask_height != height) {
-			float temp2 = mask_height - height;
-			mask_y -= temp2 / 2;
+			mask_y -= (mask_height - height) / 2;
 		}
 		// Sets the allow_autologin preference to 1 every time this splash starts.
 		PlayerPrefs.SetInt ("allow_autologin", 1);

@@ -50,12 +50,10 @@ public class y8_logo_s : MonoBehaviour {
 		mask_x = x;
 		mask_y = y;
 		if (mask_width != width) {
-			float temp = mask_width - width;
-			mask_x -= temp / 2;
+			mask_x -= (mask_width - width) / 2;
 		}
 		if (mask_height != height) {
-			float temp2 = mask_height - height;
-			mask_y -= temp2 / 2;
+			mask_y -= (mask_height - height) / 2;
 		}
 	}
 	public void FixedUpdate () {
