@@ -15,7 +15,7 @@ public class arrow_s : UnityEngine.MonoBehaviour
 	public virtual void FixedUpdate () {
 		// The platform is only found through set_platform, so until that is called the marker
 		// stays wherever it is.
-		if (this.platform as UnityEngine.Object != null) {
+		if (this.platform != null) {
 			// With the camera at height 2 or lower the marker is parked at (-100, -100), out of
 			// view; above that it sits one unit below the camera, at the platform's x.
 			if (!(this.my_camera.transform.position.y <= 2)) {

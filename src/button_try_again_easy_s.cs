@@ -76,10 +76,10 @@ public class button_try_again_easy_s : MonoBehaviour
 	public virtual void Start()
 	{
 		this.mus_enable = UnityBuiltins.parseFloat(PlayerPrefs.GetString("music"));
-		this.x = (float)Screen.width * 0.266000211f;
-		this.y = (float)Screen.height * 0.651998758f;
-		this.width = (float)Screen.width * 0.476000577f;
-		this.height = (float)Screen.height * 0.296000242f;
+		this.x = Screen.width * 0.266000211f;
+		this.y = Screen.height * 0.651998758f;
+		this.width = Screen.width * 0.476000577f;
+		this.height = Screen.height * 0.296000242f;
 		this.mask_width = this.width;
 		this.mask_height = this.height;
 		this.mask_x = this.x;
@@ -112,8 +112,8 @@ public class button_try_again_easy_s : MonoBehaviour
 		}
 		if (this.time == 5)
 		{
-			this.mouse_x = (float)Input.mousePosition.x;
-			this.mouse_y = (float)Screen.height - (float)Input.mousePosition.y;
+			this.mouse_x = Input.mousePosition.x;
+			this.mouse_y = Screen.height - Input.mousePosition.y;
 			// Touch hit testing runs only after some touch has begun, and y is flipped because GUI
 			// space has its origin at the top.
 			if (Input.touchCount > 0)
@@ -132,8 +132,8 @@ public class button_try_again_easy_s : MonoBehaviour
 				this.i = 0;
 				while (this.i < Input.touchCount)
 				{
-					this.touch_x = (float)Input.GetTouch(this.i).position.x;
-					this.touch_y = (float)Screen.height - (float)Input.GetTouch(this.i).position.y;
+					this.touch_x = Input.GetTouch(this.i).position.x;
+					this.touch_y = Screen.height - Input.GetTouch(this.i).position.y;
 					if (this.touch_x > this.mask_x)
 					{
 						if (this.touch_x < this.mask_x + this.mask_width)
@@ -155,13 +155,13 @@ public class button_try_again_easy_s : MonoBehaviour
 					this.i++;
 				}
 			}
-			if ((float)Screen.height - (float)Input.mousePosition.y > this.y)
+			if (Screen.height - Input.mousePosition.y > this.y)
 			{
-				if ((float)Screen.height - (float)Input.mousePosition.y < this.y + this.height)
+				if (Screen.height - Input.mousePosition.y < this.y + this.height)
 				{
-					if ((float)Input.mousePosition.x > this.x)
+					if (Input.mousePosition.x > this.x)
 					{
-						if ((float)Input.mousePosition.x < this.x + this.width)
+						if (Input.mousePosition.x < this.x + this.width)
 						{
 							this.scale = 1.05f;
 							if (Input.GetMouseButton(0))
@@ -210,7 +210,7 @@ public class button_try_again_easy_s : MonoBehaviour
 			GUIUtility.ScaleAroundPivot(new Vector2(this.scale * 0.7f, this.scale * 1.7f), new Vector2(this.x + this.width / 2f, this.y + this.height / 2f));
 			// angle climbs one degree per physics step, spinning the glow drawn behind an unlocked
 			// button.
-			GUIUtility.RotateAroundPivot((float)this.angle, new Vector2(this.x + this.width / 2f, this.y + this.height / 2f));
+			GUIUtility.RotateAroundPivot(this.angle, new Vector2(this.x + this.width / 2f, this.y + this.height / 2f));
 			GUI.DrawTexture(new Rect(this.x, this.y, this.width, this.height), this.ef);
 		}
 		GUI.matrix = Matrix4x4.identity;

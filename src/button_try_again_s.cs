@@ -65,10 +65,10 @@ public class button_try_again_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.x = (float)Screen.width * 0.266000211f;
-		this.y = (float)Screen.height * 0.300000369f;
-		this.width = (float)Screen.width * 0.474000573f;
-		this.height = (float)Screen.height * 0.296000242f;
+		this.x = Screen.width * 0.266000211f;
+		this.y = Screen.height * 0.300000369f;
+		this.width = Screen.width * 0.474000573f;
+		this.height = Screen.height * 0.296000242f;
 		this.mask_width = this.width;
 		this.mask_height = this.height;
 		this.mask_x = this.x;
@@ -101,8 +101,8 @@ public class button_try_again_s : MonoBehaviour
 		}
 		if (this.time == 5)
 		{
-			this.mouse_x = (float)Input.mousePosition.x;
-			this.mouse_y = (float)Screen.height - (float)Input.mousePosition.y;
+			this.mouse_x = Input.mousePosition.x;
+			this.mouse_y = Screen.height - Input.mousePosition.y;
 			// Touch hit testing starts after the first touch begins; touch y is flipped into GUI
 			// coordinates, top at 0.
 			if (Input.touchCount > 0)
@@ -121,8 +121,8 @@ public class button_try_again_s : MonoBehaviour
 				this.i = 0;
 				while (this.i < Input.touchCount)
 				{
-					this.touch_x = (float)Input.GetTouch(this.i).position.x;
-					this.touch_y = (float)Screen.height - (float)Input.GetTouch(this.i).position.y;
+					this.touch_x = Input.GetTouch(this.i).position.x;
+					this.touch_y = Screen.height - Input.GetTouch(this.i).position.y;
 					// Each touch inside the mask enlarges the button and presses it only on its
 					// Began phase, so a held finger fires once.
 					if (this.touch_x > this.mask_x)
@@ -147,13 +147,13 @@ public class button_try_again_s : MonoBehaviour
 				}
 			}
 			// Mouse hover scales to 1.05 and held button to 1.1; leaving the rect resets to 1.
-			if ((float)Screen.height - (float)Input.mousePosition.y > this.y)
+			if (Screen.height - Input.mousePosition.y > this.y)
 			{
-				if ((float)Screen.height - (float)Input.mousePosition.y < this.y + this.height)
+				if (Screen.height - Input.mousePosition.y < this.y + this.height)
 				{
-					if ((float)Input.mousePosition.x > this.x)
+					if (Input.mousePosition.x > this.x)
 					{
-						if ((float)Input.mousePosition.x < this.x + this.width)
+						if (Input.mousePosition.x < this.x + this.width)
 						{
 							this.scale = 1.05f;
 							if (Input.GetMouseButton(0))

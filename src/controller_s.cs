@@ -64,16 +64,16 @@ public class controller_s : UnityEngine.MonoBehaviour
 		this.timer = this.timer_max;
 		// The music preference is parsed as a number, and music only plays when it equals exactly
 		// 1.
-		this.mus_enabled = ((float)UnityBuiltins.parseFloat(UnityEngine.PlayerPrefs.GetString("music")));
-		UnityEngine.Object.Instantiate(this.ready_text, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
-		UnityEngine.Object.Instantiate(this.go_text, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+		this.mus_enabled = UnityBuiltins.parseFloat(UnityEngine.PlayerPrefs.GetString("music"));
+		UnityEngine.Object.Instantiate(this.ready_text, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
+		UnityEngine.Object.Instantiate(this.go_text, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
 		this.level_name = UnityEngine.Application.loadedLevelName;
 		// Names longer than six characters take the last two characters as the level number,
 		// others the last one. A seven-character name ending in "12" gives level 12.
 		if (this.level_name.Length > 6) {
-			this.curr_level = ((int)UnityBuiltins.parseFloat(this.level_name.Substring(this.level_name.Length - 2, 2)));
+			this.curr_level = (int)UnityBuiltins.parseFloat(this.level_name.Substring(this.level_name.Length - 2, 2));
 		} else {
-			this.curr_level = ((int)UnityBuiltins.parseFloat(this.level_name.Substring(this.level_name.Length - 1, 1)));
+			this.curr_level = (int)UnityBuiltins.parseFloat(this.level_name.Substring(this.level_name.Length - 1, 1));
 		}
 		UnityEngine.MonoBehaviour.print("level: " + this.curr_level.ToString());
 		this.life_down = -1;
@@ -83,8 +83,8 @@ public class controller_s : UnityEngine.MonoBehaviour
 			UnityEngine.PlayerPrefs.SetString("easy", "0");
 			this.life = 15;
 		}
-		this.ball_width = ((float)UnityEngine.Screen.width) * 0.07f;
-		this.ball_height = ((float)UnityEngine.Screen.height) * 0.12f;
+		this.ball_width = UnityEngine.Screen.width * 0.07f;
+		this.ball_height = UnityEngine.Screen.height * 0.12f;
 		this.ball_x = 0;
 		this.ball_y = UnityEngine.Screen.height - this.ball_height;
 		this.all_blocks = UnityEngine.GameObject.FindGameObjectsWithTag("tag_block");
@@ -100,9 +100,9 @@ public class controller_s : UnityEngine.MonoBehaviour
 		this.life--;
 		// Ceil(value * 5) - 1 gives indices 0 to 4, so at least five clips are needed. A value of
 		// 0.5 gives ceil(2.5) - 1 = 2; a value of 0 also gives 0.
-		this.GetComponent<UnityEngine.AudioSource>().clip = this.mus[((int)(UnityEngine.Mathf.Max(UnityEngine.Mathf.Ceil((float)UnityEngine.Random.value * 5), 1) - 1))];
-		UnityEngine.Object.Instantiate(this.fullscreen_button, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
-		this.obj_empty = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.empty_obj, this.empty_obj.transform.position, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+		this.GetComponent<UnityEngine.AudioSource>().clip = this.mus[(int)(UnityEngine.Mathf.Max(UnityEngine.Mathf.Ceil(UnityEngine.Random.value * 5), 1) - 1)];
+		UnityEngine.Object.Instantiate(this.fullscreen_button, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
+		this.obj_empty = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.empty_obj, this.empty_obj.transform.position, UnityEngine.Quaternion.Euler(0, 0, 0));
 	}
 
 	public virtual void FixedUpdate () {
@@ -116,8 +116,8 @@ public class controller_s : UnityEngine.MonoBehaviour
 			this.my_camera.transform.position = new UnityEngine.Vector3(this.my_camera.transform.position.x, this.my_camera.transform.position.y, this.my_camera.transform.position.z + 0.1f);
 		}
 		// Recomputed every step so the life icons follow changes in screen size.
-		this.ball_width = ((float)UnityEngine.Screen.width) * 0.07f;
-		this.ball_height = ((float)UnityEngine.Screen.height) * 0.12f;
+		this.ball_width = UnityEngine.Screen.width * 0.07f;
+		this.ball_height = UnityEngine.Screen.height * 0.12f;
 		this.ball_x = 0;
 		this.ball_y = UnityEngine.Screen.height - this.ball_height;
 		// Music is checked every 30 steps, and a new random clip starts only once the previous one
@@ -127,7 +127,7 @@ public class controller_s : UnityEngine.MonoBehaviour
 			if (this.mus_rel == 30) {
 				this.mus_rel = 0;
 				if (!this.GetComponent<UnityEngine.AudioSource>().isPlaying) {
-					this.GetComponent<UnityEngine.AudioSource>().clip = this.mus[((int)(UnityEngine.Mathf.Max(UnityEngine.Mathf.Ceil((float)UnityEngine.Random.value * 5), 1) - 1))];
+					this.GetComponent<UnityEngine.AudioSource>().clip = this.mus[(int)(UnityEngine.Mathf.Max(UnityEngine.Mathf.Ceil(UnityEngine.Random.value * 5), 1) - 1)];
 					this.GetComponent<UnityEngine.AudioSource>().Play();
 				}
 			}
@@ -151,12 +151,12 @@ public class controller_s : UnityEngine.MonoBehaviour
 						if (this.life > 0) {
 							this.life--;
 							this.life_down++;
-							UnityEngine.Object.Instantiate(this.button_ball_start, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
-							UnityEngine.Object.Instantiate(this.platform, new UnityEngine.Vector3(0.04f, -0.1f, (float)0), this.platform.transform.rotation);
-							UnityEngine.Object.Instantiate(this.ball, new UnityEngine.Vector3(-0.03412879f, 0.4f, -0.03241045f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+							UnityEngine.Object.Instantiate(this.button_ball_start, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
+							UnityEngine.Object.Instantiate(this.platform, new UnityEngine.Vector3(0.04f, -0.1f, 0), this.platform.transform.rotation);
+							UnityEngine.Object.Instantiate(this.ball, new UnityEngine.Vector3(-0.03412879f, 0.4f, -0.03241045f), UnityEngine.Quaternion.Euler(0, 0, 0));
 						} else if (this.one_lose == 0) {
 							this.one_lose = 1;
-							UnityEngine.Object.Instantiate(this.lose_text, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+							UnityEngine.Object.Instantiate(this.lose_text, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
 						}
 					}
 				}
@@ -205,7 +205,7 @@ public class controller_s : UnityEngine.MonoBehaviour
 			this.start_completed++;
 		}
 		if (this.start_completed == 2) {
-			((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.level_completed, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0))).SendMessage("set_level", this.curr_level);
+			((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.level_completed, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0))).SendMessage("set_level", this.curr_level);
 			if (UnityEngine.GameObject.Find("platform") != null) {
 				UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("platform"));
 			}
@@ -236,15 +236,15 @@ public class controller_s : UnityEngine.MonoBehaviour
 		// At most seven life icons are drawn, stacked upward from the bottom-left corner.
 		while (this.i < this.life) {
 			if (this.i < 7) {
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.ball_x, this.ball_y - this.ball_height * ((float)this.i), this.ball_width, this.ball_height), this.ball_image);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.ball_x, this.ball_y - this.ball_height * this.i, this.ball_width, this.ball_height), this.ball_image);
 			}
 			this.i++;
 		}
 		if (this.start_step < 50) {
-			UnityEngine.GUI.color = new UnityEngine.Color((float)1, (float)1, (float)1, this.black_alpha);
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), this.black);
+			UnityEngine.GUI.color = new UnityEngine.Color(1, 1, 1, this.black_alpha);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.black);
 			// The colour is reset so that GUI drawn later is not faded as well.
-			UnityEngine.GUI.color = new UnityEngine.Color((float)1, (float)1, (float)1, (float)1);
+			UnityEngine.GUI.color = new UnityEngine.Color(1, 1, 1, 1);
 		}
 	}
 
@@ -253,7 +253,7 @@ public class controller_s : UnityEngine.MonoBehaviour
 	}
 
 	public virtual void set_mus_enabled (int value) {
-		this.mus_enabled = ((float)value);
+		this.mus_enabled = value;
 	}
 
 	public virtual void Main () {}

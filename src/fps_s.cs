@@ -28,7 +28,7 @@ public class fps_s : UnityEngine.MonoBehaviour
 		this.accum += UnityEngine.Time.timeScale / UnityEngine.Time.deltaTime;
 		this.frames++;
 		if (!(this.timeleft > 0)) {
-			this.curr_fps = this.accum / ((float)this.frames);
+			this.curr_fps = this.accum / this.frames;
 			this.fps_text = "fps:" + this.curr_fps.ToString("f0");
 			this.timeleft = this.updateInterval;
 			this.accum = 0;

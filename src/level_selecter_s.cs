@@ -83,17 +83,17 @@ public class level_selecter_s : MonoBehaviour
 		// keys written in Start and with the 0..20 clamp there.
 		this.total_elements = 21;
 		this.all_mission_image = new Texture2D[this.total_elements];
-		// Integer division happens before the cast, so on a 1280-wide screen this is 213, not
-		// 213.33.
-		this.blocked_width = (float)(Screen.width / 6);
-		this.blocked_height = (float)(Screen.height / 6);
+		// Integer division happens before the conversion to float, so on a 1280-wide screen this is
+		// 213, not 213.33.
+		this.blocked_width = Screen.width / 6;
+		this.blocked_height = Screen.height / 6;
 		this.all_image_width = new float[this.total_elements];
 		this.all_image_height = new float[this.total_elements];
 		this.scale = new float[this.total_elements];
-		this.mission_image_width = (float)(Screen.width / 2);
-		this.mission_image_height = (float)(Screen.height / 2);
-		this.start_x = (float)(Screen.width / 2) - this.mission_image_width / 2f;
-		this.selecter_y = (float)Screen.height * 0.22f;
+		this.mission_image_width = Screen.width / 2;
+		this.mission_image_height = Screen.height / 2;
+		this.start_x = Screen.width / 2 - this.mission_image_width / 2f;
+		this.selecter_y = Screen.height * 0.22f;
 		this.all_stars = new float[this.total_elements];
 	}
 
@@ -115,8 +115,8 @@ public class level_selecter_s : MonoBehaviour
 		}
 		// These override the widths set in the constructor; card width is a third of the screen so
 		// neighbours of the centered card stay partly visible.
-		this.mission_image_width = (float)(Screen.width / 3);
-		this.mission_image_height = (float)Screen.height / 1.7f;
+		this.mission_image_width = Screen.width / 3;
+		this.mission_image_height = Screen.height / 1.7f;
 		this.now_clear = PlayerPrefs.GetString("level_clear");
 		if (this.now_clear == string.Empty)
 		{
@@ -134,10 +134,10 @@ public class level_selecter_s : MonoBehaviour
 		{
 			this.current_mission = 20;
 		}
-		this.start_x = (float)(Screen.width / 2) - this.mission_image_width / 2f;
+		this.start_x = Screen.width / 2 - this.mission_image_width / 2f;
 		// Shifting left by one card width per level centers the chosen card; e.g. width 960 gives
 		// cards 320 wide, so level 3 starts at 480 - 160 - 960 = -640.
-		this.start_x -= (float)this.current_mission * this.mission_image_width;
+		this.start_x -= this.current_mission * this.mission_image_width;
 		// Starting drawn at the target means the strip does not slide in on open.
 		this.drawed_x = this.start_x;
 		for (int level = 0; level < this.all_mission_image.Length; level++)
@@ -148,14 +148,14 @@ public class level_selecter_s : MonoBehaviour
 			this.all_stars[level] = UnityBuiltins.parseFloat(PlayerPrefs.GetString("star_level" + level.ToString()));
 		}
 		this.star_y = this.selecter_y * 1.15f;
-		this.pre_miss = (float)this.current_mission;
+		this.pre_miss = this.current_mission;
 		this.mus_enable = UnityBuiltins.parseFloat(PlayerPrefs.GetString("music"));
 		// Music is on only when the stored string parses to exactly 1.
 		if (this.mus_enable == 1f)
 		{
 			this.GetComponent<AudioSource>().Play();
 		}
-		this.pts_y = (float)Screen.height * 0.185f;
+		this.pts_y = Screen.height * 0.185f;
 	}
 
 	public virtual void Update()
@@ -194,7 +194,7 @@ public class level_selecter_s : MonoBehaviour
 		{
 			// Touches in the bottom seventh of the screen are ignored, leaving that band to the
 			// on-screen buttons without moving the strip.
-			if (touch.position.y <= (float)(Screen.height / 7))
+			if (touch.position.y <= Screen.height / 7)
 			{
 				continue;
 			}
@@ -235,8 +235,8 @@ public class level_selecter_s : MonoBehaviour
 				}
 			}
 		}
-		this.start_x = (float)(Screen.width / 2) - this.mission_image_width / 2f;
-		this.start_x -= (float)this.current_mission * this.mission_image_width;
+		this.start_x = Screen.width / 2 - this.mission_image_width / 2f;
+		this.start_x -= this.current_mission * this.mission_image_width;
 		// The strip slides 25.3 pixels per frame toward its target and snaps onto it when it would
 		// pass.
 		if (this.drawed_x < this.start_x)
@@ -267,12 +267,12 @@ public class level_selecter_s : MonoBehaviour
 		}
 		// Plays the select sound once per change of level; the spawned object is destroyed after 2
 		// seconds.
-		if (this.pre_miss != (float)this.current_mission)
+		if (this.pre_miss != this.current_mission)
 		{
-			this.pre_miss = (float)this.current_mission;
+			this.pre_miss = this.current_mission;
 			if (this.mus_enable == 1f)
 			{
-				UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(this.sound_selecter, this.transform.position, Quaternion.Euler(0f, 0f, 0f)) as GameObject, 2f);
+				UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(this.sound_selecter, this.transform.position, Quaternion.Euler(0f, 0f, 0f)), 2f);
 			}
 		}
 	}
@@ -297,7 +297,7 @@ public class level_selecter_s : MonoBehaviour
 		this.i = 0;
 		while (this.i < this.all_mission_image.Length)
 		{
-			float card_x = this.drawed_x + (float)this.i * this.mission_image_width;
+			float card_x = this.drawed_x + this.i * this.mission_image_width;
 			if (this.i == this.current_mission)
 			{
 				// The current card grows by 0.01 per GUI call up to about 1.1, the others shrink
@@ -332,7 +332,7 @@ public class level_selecter_s : MonoBehaviour
 			}
 			// Levels above the stored level_clear index get the lock; level_clear 0 leaves only
 			// the first card open.
-			if (UnityBuiltins.parseFloat(this.now_clear) < (float)this.i)
+			if (UnityBuiltins.parseFloat(this.now_clear) < this.i)
 			{
 				// Both sides use blocked_width, so the lock is drawn square.
 				GUI.DrawTexture(new Rect(card_x + this.mission_image_width / 2f - this.blocked_width / 2f, this.selecter_y + this.mission_image_height / 2f - this.blocked_height, this.blocked_width, this.blocked_width), this.blocked);

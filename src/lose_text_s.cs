@@ -54,10 +54,10 @@ public class lose_text_s : MonoBehaviour
 	{
 		GameObject.Find("button_pause").SendMessage("del");
 		GameObject.Find("button_fullscreen2(Clone)").SendMessage("del");
-		this.x = (float)Screen.width * 0.294000208f;
-		this.y = (float)Screen.height * 0.05f;
-		this.width = (float)Screen.width * 0.430000514f;
-		this.height = (float)Screen.height * 0.194f;
+		this.x = Screen.width * 0.294000208f;
+		this.y = Screen.height * 0.05f;
+		this.width = Screen.width * 0.430000514f;
+		this.height = Screen.height * 0.194f;
 		this.controller_s = GameObject.Find("controller").GetComponent("controller_s") as controller_s;
 		if (RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("lose_count"), string.Empty))
 		{
@@ -67,7 +67,7 @@ public class lose_text_s : MonoBehaviour
 		PlayerPrefs.SetInt("lose_count", PlayerPrefs.GetInt("lose_count") + 1);
 		this.get_score = PlayerPrefs.GetInt("score");
 		// Rounds up, so a score of 1 stays 1 and 0 stays 0; e.g. 101 becomes 96.
-		PlayerPrefs.SetInt("score", (int)Mathf.Ceil((float)this.get_score * 0.95f));
+		PlayerPrefs.SetInt("score", (int)Mathf.Ceil(this.get_score * 0.95f));
 	}
 
 	public virtual void FixedUpdate()
@@ -98,7 +98,7 @@ public class lose_text_s : MonoBehaviour
 		GUIUtility.ScaleAroundPivot(new Vector2(this.scale, this.scale), new Vector2(this.x + this.width / 2f, this.y + this.height / 2f));
 		GUI.DrawTexture(new Rect(this.x, this.y, this.width, this.height), this.button_image);
 		GUI.color = new Color(1, 1, 1, this.black_alpha);
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.black);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.black);
 	}
 
 	public virtual void Main()

@@ -47,7 +47,7 @@ public class platform_end_s : UnityEngine.MonoBehaviour
 			}
 			this.i++;
 		}
-		UnityEngine.Object.Instantiate(this.platform_exp, this.transform.position, UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+		UnityEngine.Object.Instantiate(this.platform_exp, this.transform.position, UnityEngine.Quaternion.Euler(0, 0, 0));
 	}
 
 	public virtual void FixedUpdate () {
@@ -63,12 +63,12 @@ public class platform_end_s : UnityEngine.MonoBehaviour
 		while (this.i < this.my_children.Length) {
 			// The root is skipped by the name it was given in Start.
 			if (this.my_children[this.i].gameObject.name != "platform_end") {
-				this.my_children[this.i].transform.Rotate((float)5, (float)5, (float)5);
+				this.my_children[this.i].transform.Rotate(5, 5, 5);
 				this.my_children[this.i].transform.position = new UnityEngine.Vector3(this.my_children[this.i].transform.position.x, this.my_children[this.i].transform.position.y - this.grave, this.my_children[this.i].transform.position.z);
 				this.my_children[this.i].transform.position = new UnityEngine.Vector3(this.my_children[this.i].transform.position.x, this.my_children[this.i].transform.position.y + this.all_up[this.i], this.my_children[this.i].transform.position.z);
 				this.my_children[this.i].transform.position = new UnityEngine.Vector3(this.my_children[this.i].transform.position.x + this.all_move[this.i], this.my_children[this.i].transform.position.y, this.my_children[this.i].transform.position.z);
 				// The flare is moved to follow its piece.
-				if (this.all_flare[this.i] as UnityEngine.Object != null) {
+				if (this.all_flare[this.i] != null) {
 					this.all_flare[this.i].transform.position = this.my_children[this.i].transform.position;
 				}
 			}

@@ -28,10 +28,10 @@ public class rateme_back_drawer_s : MonoBehaviour
 		// the main label.
 		GUI.color = new Color(0.6f, 0.6f, 0.6f, 1);
 		GUI.depth = 10;
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.image);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.image);
 		GUI.color = new Color(1, 1, 1, 1);
-		GUI.Label(new Rect(2f, (float)Screen.height * 0.2f + 2, (float)Screen.width, (float)Screen.height), "Please, rate the game on\n google market.\n Thank You!", this.font2);
-		GUI.Label(new Rect(0f, (float)Screen.height * 0.2f, (float)Screen.width, (float)Screen.height), "Please, rate the game on\n google market.\n Thank You!", this.font);
+		GUI.Label(new Rect(2f, Screen.height * 0.2f + 2, Screen.width, Screen.height), "Please, rate the game on\n google market.\n Thank You!", this.font2);
+		GUI.Label(new Rect(0f, Screen.height * 0.2f, Screen.width, Screen.height), "Please, rate the game on\n google market.\n Thank You!", this.font);
 	}
 
 	public virtual void Main()

@@ -63,10 +63,10 @@ public class rateme_continue_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.x = (float)Screen.width * 0.707998037f;
-		this.y = (float)Screen.height * 0.791996956f;
-		this.width = (float)Screen.width * 0.27000016f;
-		this.height = (float)Screen.height * 0.172f;
+		this.x = Screen.width * 0.707998037f;
+		this.y = Screen.height * 0.791996956f;
+		this.width = Screen.width * 0.27000016f;
+		this.height = Screen.height * 0.172f;
 		this.mask_width = this.width;
 		this.mask_height = this.height;
 		this.mask_x = this.x;
@@ -89,8 +89,8 @@ public class rateme_continue_s : MonoBehaviour
 		}
 		if (this.time == 5)
 		{
-			this.mouse_x = (float)Input.mousePosition.x;
-			this.mouse_y = (float)Screen.height - (float)Input.mousePosition.y;
+			this.mouse_x = Input.mousePosition.x;
+			this.mouse_y = Screen.height - Input.mousePosition.y;
 			if (Input.touchCount > 0)
 			{
 				if (Input.GetTouch(0).phase == TouchPhase.Began)
@@ -107,8 +107,8 @@ public class rateme_continue_s : MonoBehaviour
 				this.i = 0;
 				while (this.i < Input.touchCount)
 				{
-					this.touch_x = (float)Input.GetTouch(this.i).position.x;
-					this.touch_y = (float)Screen.height - (float)Input.GetTouch(this.i).position.y;
+					this.touch_x = Input.GetTouch(this.i).position.x;
+					this.touch_y = Screen.height - Input.GetTouch(this.i).position.y;
 					if (this.touch_x > this.mask_x)
 					{
 						if (this.touch_x < this.mask_x + this.mask_width)
@@ -134,13 +134,13 @@ public class rateme_continue_s : MonoBehaviour
 			// touches press it.
 			if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				if ((float)Screen.height - (float)Input.mousePosition.y > this.y)
+				if (Screen.height - Input.mousePosition.y > this.y)
 				{
-					if ((float)Screen.height - (float)Input.mousePosition.y < this.y + this.height)
+					if (Screen.height - Input.mousePosition.y < this.y + this.height)
 					{
-						if ((float)Input.mousePosition.x > this.x)
+						if (Input.mousePosition.x > this.x)
 						{
-							if ((float)Input.mousePosition.x < this.x + this.width)
+							if (Input.mousePosition.x < this.x + this.width)
 							{
 								this.scale = 1.05f;
 								if (Input.GetMouseButton(0))
