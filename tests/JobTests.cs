@@ -8,7 +8,7 @@ using Xunit;
 public class JobTests : Play
 {
     [Fact]
-    public void Job01_splash_sets_autologin_draws_the_logo_and_loads_the_menu()
+    public void Splash_sets_autologin_draws_the_logo_and_loads_the_menu()
     {
         Start("splash");
         Do("run 1");
@@ -18,7 +18,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job02_menu_play_opens_level_select_at_normal_speed()
+    public void Menu_play_opens_level_select_at_normal_speed()
     {
         Start("menu_base");
         Time.timeScale = 0;
@@ -29,7 +29,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job03_settings_panel_opens_and_closes()
+    public void Settings_panel_opens_and_closes()
     {
         Start("menu_base");
         Do("run 6");
@@ -46,7 +46,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job04_music_toggles_the_pref_and_the_music_on_the_menu_and_in_a_level()
+    public void Music_toggles_the_pref_and_the_music_on_the_menu_and_in_a_level()
     {
         Start("menu_base");
         Do("run 6");
@@ -70,7 +70,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job05_fullscreen_switches_to_the_monitor_and_back_but_not_from_the_corner_while_paused()
+    public void Fullscreen_switches_to_the_monitor_and_back_but_not_from_the_corner_while_paused()
     {
         Start("menu_base");
         Do("run 6");
@@ -96,7 +96,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job06_exit_quits_from_the_menu_and_leaves_a_level_for_level_select()
+    public void Exit_quits_from_the_menu_and_leaves_a_level_for_level_select()
     {
         Start("menu_base");
         Do("run 6");
@@ -114,7 +114,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job07_sign_in_greets_the_user_and_names_them_on_the_score()
+    public void Sign_in_greets_the_user_and_names_them_on_the_score()
     {
         Start("menu_base");
         Do("run 6");
@@ -126,7 +126,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job08_leaderboard_buttons_show_the_leaderboard()
+    public void Leaderboard_buttons_show_the_leaderboard()
     {
         Start("menu_base");
         Do("run 6");
@@ -143,7 +143,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job09_submit_signs_in_posts_the_score_and_opens_the_leaderboard()
+    public void Submit_signs_in_posts_the_score_and_opens_the_leaderboard()
     {
         PlayerPrefs.SetInt("score", 950);
         Start("level_select");
@@ -157,7 +157,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job10_portal_logos_open_their_addresses_and_new_games_fades_in()
+    public void Portal_logos_open_their_addresses_and_new_games_fades_in()
     {
         Start("menu_base");
         Do("run 6");
@@ -171,7 +171,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job11_the_menu_shows_the_stored_score()
+    public void The_menu_shows_the_stored_score()
     {
         PlayerPrefs.SetInt("score", 1234);
         Start("menu_base");
@@ -180,7 +180,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job12_level_cards_show_stars_and_locks_and_open_at_the_last_completed()
+    public void Level_cards_show_stars_and_locks_and_open_at_the_last_completed()
     {
         PlayerPrefs.SetString("star_level0", "3");
         PlayerPrefs.SetString("star_level1", "1");
@@ -196,7 +196,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job13_keys_arrows_and_swipes_browse_the_cards_and_the_arrows_hide_at_the_ends()
+    public void Keys_arrows_and_swipes_browse_the_cards_and_the_arrows_hide_at_the_ends()
     {
         Start("level_select");
         level_selecter_s cards = Get<level_selecter_s>("level_selecter");
@@ -222,7 +222,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job14_play_loads_an_unlocked_level_with_a_loading_screen_and_not_a_locked_one()
+    public void Play_loads_an_unlocked_level_with_a_loading_screen_and_not_a_locked_one()
     {
         Start("level_select");
         Do("run 6", "key d", "key return");
@@ -234,7 +234,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job15_return_goes_back_to_the_menu()
+    public void Return_goes_back_to_the_menu()
     {
         Start("level_select");
         Do("run 6");
@@ -243,7 +243,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job16_a_level_starts_with_fade_ready_go_lives_the_corner_button_and_a_fitted_camera()
+    public void A_level_starts_with_fade_ready_go_lives_the_corner_button_and_a_fitted_camera()
     {
         Start("scene12");
         Do("run 1");
@@ -261,7 +261,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job17_a_serve_brings_paddle_ball_and_start_button_which_launches_the_ball()
+    public void A_serve_brings_paddle_ball_and_start_button_which_launches_the_ball()
     {
         Start("scene0");
         Do("run 99");
@@ -275,7 +275,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job18_the_paddle_follows_the_mouse_and_the_ball_bounces_off_it()
+    public void The_paddle_follows_the_mouse_and_the_ball_bounces_off_it()
     {
         Serve();
         ball_s ball = Launch();
@@ -288,7 +288,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job19_walls_and_top_reflect_the_ball_its_speed_ramps_up_and_the_camera_follows()
+    public void Walls_and_top_reflect_the_ball_its_speed_ramps_up_and_the_camera_follows()
     {
         Serve();
         ball_s ball = Launch();
@@ -304,7 +304,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job20_hits_take_hp_gems_change_texture_barriers_only_reflect_and_broken_blocks_drop_bonuses()
+    public void Hits_take_hp_gems_change_texture_barriers_only_reflect_and_broken_blocks_drop_bonuses()
     {
         controller_s controller = Serve();
         Launch();
@@ -328,7 +328,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job21_a_caught_bonus_sets_the_controllers_bonus_for_a_time()
+    public void A_caught_bonus_sets_the_controllers_bonus_for_a_time()
     {
         controller_s controller = Serve();
         controller.bonus_rel = 1200;
@@ -340,7 +340,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job22_a_lost_ball_shatters_the_paddle_and_a_new_serve_follows()
+    public void A_lost_ball_shatters_the_paddle_and_a_new_serve_follows()
     {
         controller_s controller = Serve();
         Launch();
@@ -369,7 +369,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job23_losing_the_level_shows_the_banner_costs_score_and_offers_retry_or_exit()
+    public void Losing_the_level_shows_the_banner_costs_score_and_offers_retry_or_exit()
     {
         PlayerPrefs.SetInt("score", 101);
         LoseTheLevel();
@@ -386,7 +386,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job24_completing_a_level_awards_stars_and_score_and_returns_to_level_select()
+    public void Completing_a_level_awards_stars_and_score_and_returns_to_level_select()
     {
         Start("level_select");
         Do("run 1");
@@ -405,7 +405,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job25_pause_stops_time_shows_the_overlay_and_menu_and_continue_resumes()
+    public void Pause_stops_time_shows_the_overlay_and_menu_and_continue_resumes()
     {
         Serve();
         Do("key p", "mouse 900 300", "run 6");
@@ -430,7 +430,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job26_the_frame_rate_is_measured_and_verified()
+    public void The_frame_rate_is_measured_and_verified()
     {
         Start("scene0");
         Do("run 25");
@@ -442,7 +442,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job27_spinners_spin_effects_keep_their_orientation_and_flares_go_after_100_steps()
+    public void Spinners_spin_effects_keep_their_orientation_and_flares_go_after_100_steps()
     {
         controller_s controller = Serve();
         Launch();
@@ -458,7 +458,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job28_rate_me_asks_opens_the_store_and_continues_to_level_select()
+    public void Rate_me_asks_opens_the_store_and_continues_to_level_select()
     {
         Start("rateme");
         Do("run 6");
