@@ -188,9 +188,4 @@ public class arrow_left_s : MonoBehaviour
         allow_me = 0;
     
     }
-    
-    public virtual void Main () {
-    
-    
-    }
 }

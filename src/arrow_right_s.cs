@@ -187,11 +187,4 @@ public virtual void OnGUI () {
         allow_me = 0;
     
     }
-    
-    
-    
-    public virtual void Main () {
-    
-    
-    }
 }

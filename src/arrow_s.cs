@@ -31,7 +31,4 @@ public class arrow_s : UnityEngine.MonoBehaviour
 	public virtual void set_platform () {
 		this.platform = UnityEngine.GameObject.Find("platform");
 	}
-
-	public virtual void Main () {}
-	
 }

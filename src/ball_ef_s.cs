@@ -17,5 +17,4 @@ public class ball_ef_s : MonoBehaviour
     {
         transform.rotation = Quaternion.Euler(1.85466f, 272.4364f, 322.472f);
     }
-    public void Main() { }
 }

@@ -398,5 +398,4 @@ public class ball_s : MonoBehaviour
         speed = 0.1f;
         dir_y = 1;
     }
-    public void Main() { }
 }

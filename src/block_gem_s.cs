@@ -44,5 +44,4 @@ public class block_gem_s : MonoBehaviour
             GameObject.Instantiate(gem_ef2, transform.position + new Vector3(0, 0, -0.5f), Quaternion.Euler(0, 0, 0));
         }
     }
-    public void Main() { }
 }

@@ -37,5 +37,4 @@ public class block_simple_s : MonoBehaviour
     {
         hp -= value;
     }
-    public void Main() { }
 }

@@ -163,9 +163,4 @@ public class button_exit2_s : MonoBehaviour
         Application.LoadLevel ("level_select");
     
     }
-    
-    public virtual void Main () {
-    
-    
-    }
 }

@@ -166,12 +166,4 @@ public class button_leaderboard_s : MonoBehaviour
         // method name.
         GameObject.Find ("id_plugin").SendMessage("LeaderboardExampleCode");
     }
-    
-    
-    
-    
-    public virtual void Main () {
-    
-    
-    }
 }

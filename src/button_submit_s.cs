@@ -231,9 +231,4 @@ public class button_submit_s : MonoBehaviour
         login = value;
         
     }
-    
-    public virtual void Main () {
-    
-    
-    }
 }

@@ -231,8 +231,4 @@ public class button_try_again_easy_s : MonoBehaviour
 			this.GetComponent<AudioSource>().Play();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -184,8 +184,4 @@ public class button_try_again_s : MonoBehaviour
 	{
 		Application.LoadLevel(Application.loadedLevel);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

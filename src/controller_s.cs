@@ -255,7 +255,4 @@ public class controller_s : UnityEngine.MonoBehaviour
 	public virtual void set_mus_enabled (int value) {
 		this.mus_enabled = value;
 	}
-
-	public virtual void Main () {}
-	
 }

@@ -16,7 +16,4 @@ public class flare_s : UnityEngine.MonoBehaviour
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
-
-	public virtual void Main () {}
-	
 }

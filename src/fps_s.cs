@@ -47,7 +47,4 @@ public class fps_s : UnityEngine.MonoBehaviour
 	}
 
 	public virtual void OnGUI () {}
-
-	public virtual void Main () {}
-	
 }

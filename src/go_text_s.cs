@@ -93,9 +93,4 @@ public class go_text_s : MonoBehaviour
          print ("!!!!!!!!!!!!!!!!!!");
     
     }
-    
-    public virtual void Main () {
-    
-    
-    }
 }

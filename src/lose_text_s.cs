@@ -100,8 +100,4 @@ public class lose_text_s : MonoBehaviour
 		GUI.color = new Color(1, 1, 1, this.black_alpha);
 		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.black);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

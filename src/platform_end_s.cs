@@ -75,7 +75,4 @@ public class platform_end_s : UnityEngine.MonoBehaviour
 			this.i++;
 		}
 	}
-
-	public virtual void Main () {}
-	
 }

@@ -33,8 +33,4 @@ public class rateme_back_drawer_s : MonoBehaviour
 		GUI.Label(new Rect(2f, Screen.height * 0.2f + 2, Screen.width, Screen.height), "Please, rate the game on\n google market.\n Thank You!", this.font2);
 		GUI.Label(new Rect(0f, Screen.height * 0.2f, Screen.width, Screen.height), "Please, rate the game on\n google market.\n Thank You!", this.font);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -171,8 +171,4 @@ public class rateme_continue_s : MonoBehaviour
 	{
 		Application.LoadLevel("level_select");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

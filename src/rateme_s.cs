@@ -161,9 +161,4 @@ public class rateme_s : MonoBehaviour
          Application.OpenURL("market://details?id=APP_ID_PLACEHOLDER");
     
     }
-    
-    public virtual void Main () {
-    
-    
-    }
 }

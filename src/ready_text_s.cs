@@ -87,9 +87,4 @@ public class ready_text_s : MonoBehaviour
          print ("!!!!!!!!!!!!!!!!!!");
     
     }
-    
-    public virtual void Main () {
-    
-    
-    }
 }
